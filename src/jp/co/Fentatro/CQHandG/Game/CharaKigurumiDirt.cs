@@ -5,6 +5,12 @@ namespace jp.co.Fentatro.CQHandG.Game
 {
     public class CharaKigurumiDirt : CharaKigurumi
     {
+        // The states are this class's own, so the animator names checked are Walk, WaitingB and Shudder.
+        protected override void initialize()
+        {
+            base.initialize();
+            m_eState = new KigurumiMotionState();
+        }
 
         //状態を表すクラス（歩く、待機、震えるの３状態）
         public new class KigurumiMotionState : MotionState

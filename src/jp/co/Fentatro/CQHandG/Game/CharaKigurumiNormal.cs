@@ -25,9 +25,10 @@ namespace jp.co.Fentatro.CQHandG.Game
 
         protected override void initialize()
         {
-            // Base sets the states. The bools below need animator, which Initialize assigns before
-            // this runs.
+            // Base sets the states; the current one is then this class's own, from Waiting. The bools
+            // below need animator, which Initialize assigns before this runs.
             base.initialize();
+            m_eState = new KigurumiMotionState(KigurumiMotionState.Waiting);
 
             // アニメーションパターンをセット
             SetMortionPattern(pattern);

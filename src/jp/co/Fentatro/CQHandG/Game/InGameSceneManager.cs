@@ -110,7 +110,7 @@ namespace jp.co.Fentatro.CQHandG.Game
 			lvupStageItemObject.GetComponent<NavMeshAgent>().enabled = false;
 			//カメラ変更
 			SingletonMonoBehaviour<CameraChanger>.Instance.MoveMainStageToLvUpStage();
-			BackgroundManager.Change(BaseInGameSceneManager.ScreenState.Main, SingletonMonoBehaviour<CameraChanger>.Instance.getCurrentCamera(), true);
+			BackgroundManager.Change(BaseInGameSceneManager.ScreenState.Base, SingletonMonoBehaviour<CameraChanger>.Instance.getCurrentCamera(), true);
 
 			// Waits one frame so the camera switch takes effect before the zoom reads the current
 			// camera.
@@ -158,7 +158,7 @@ namespace jp.co.Fentatro.CQHandG.Game
 					clone_object.transform.SetParent( uiRoot.transform, false);
 				}
 				//カメラ変更
-				BackgroundManager.Change(BaseInGameSceneManager.ScreenState.Main, SingletonMonoBehaviour<CameraChanger>.Instance.getCurrentCamera(),false);
+				BackgroundManager.Change(BaseInGameSceneManager.ScreenState.Base, SingletonMonoBehaviour<CameraChanger>.Instance.getCurrentCamera(),false);
 			});
 
 			AudioManager.PlaySFX(111);
@@ -487,7 +487,7 @@ namespace jp.co.Fentatro.CQHandG.Game
 		/// state.
 		/// </summary>
 		void ChangeBackground(){
-			BackgroundManager.Change(BaseInGameSceneManager.ScreenState.Main, SingletonMonoBehaviour<CameraChanger>.Instance.getBaseCamera(), false);
+			BackgroundManager.Change(BaseInGameSceneManager.ScreenState.Base, SingletonMonoBehaviour<CameraChanger>.Instance.getBaseCamera(), false);
 			BackgroundManager.Change(BaseInGameSceneManager.ScreenState.GoingOut, SingletonMonoBehaviour<CameraChanger>.Instance.getOnigashimaCamera(), false);
 			BackgroundManager.Change(BaseInGameSceneManager.ScreenState.GoingOut, SingletonMonoBehaviour<CameraChanger>.Instance.getBonusCamera(), false);
 		}

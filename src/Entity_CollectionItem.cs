@@ -1,0 +1,22 @@
+/// <summary>
+/// A row of the CollectionItem sheet; CollectionItemMaster holds the rows.
+/// </summary>
+public class Entity_CollectionItem
+{
+	[System.Serializable]
+	public class Param
+	{
+		public int Id;
+		public int Level;
+		// StoryRouteManager.Route number
+		public int Route;
+		public string Name;
+		// Pages split at "##"
+		public string BeforeStory;
+		public string AfterStory;
+		public int Exp;
+		public string ResourcePath;
+		public string OdekakeResourcePath;
+		public string BookObjectPath;
+	}
+}

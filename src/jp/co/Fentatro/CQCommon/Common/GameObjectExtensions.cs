@@ -1,0 +1,17 @@
+using UnityEngine;
+
+namespace jp.co.Fentatro.CQCommon.Common
+{
+	public static class GameObjectExtensions
+	{
+		// The object and all its children
+		public static void SetLayer(this GameObject go, int layer)
+		{
+			go.layer = layer;
+			for (int i = 0; i < go.transform.childCount; i++)
+			{
+				go.transform.GetChild(i).gameObject.SetLayer(layer);
+			}
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using jp.co.Fentatro.CQCommon.Common;
+
+namespace jp.co.Fentatro.CQCommon.Game
+{
+	// Banner publish check
+	public class AdsPublishChecker : BasePublishChecker<AdsPublishChecker>
+	{
+		public override string GetCheckURL()
+		{
+			return SingletonMonoBehaviour<MasterDataManager>.Instance.GameSystem.bannerEnableCheckUrl;
+		}
+	}
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+using jp.co.Fentatro.CQCommon.Common;
+
+namespace jp.co.Fentatro.CQCommon.Game
+{
+	public class ApplicationStateManager : SingletonMonoBehaviour<ApplicationStateManager>
+	{
+		bool firstBoot;
+
+		// First boot: no play data saved yet
+		void Awake()
+		{
+			firstBoot = !SingletonMonoBehaviour<PlayDataManager>.Instance.Exists();
+		}
+
+		public bool IsFirstBoot()
+		{
+			return firstBoot;
+		}
+	}
+}

@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+using UnityEngine;
+using jp.co.Fentatro.CQCommon.Common;
+
+namespace jp.co.Fentatro.CQCommon.Game
+{
+	public class CollectItemManager : SingletonMonoBehaviour<CollectItemManager>
+	{
+		/// <summary>
+		/// A random item of the current level and route, or null when there is none.
+		/// </summary>
+		public BaseCollectionItem GetSpownableEnemy()
+		{
+			int level = SingletonMonoBehaviour<GameLevelManager>.Instance.Level;
+			StoryRouteManager.Route route = SingletonMonoBehaviour<StoryRouteManager>.Instance.storyRoute;
+			List<BaseCollectionItem> list = new List<BaseCollectionItem>();
+			foreach (BaseCollectionItem item in SingletonMonoBehaviour<MasterDataManager>.Instance.CollectionItemMaster.Items)
+			{
+				if (item.Level == level && item.Route == route)
+				{
+					list.Add(item);
+				}
+			}
+			if (list.Count == 0)
+			{
+				return null;
+			}
+			return list[Random.Range(0, list.Count)];
+		}
+	}
+}

@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using jp.co.Fentatro.CQCommon.Common;
+using jp.co.Fentatro.CQCommon.Game;
+
+namespace jp.co.Fentatro.CQCommon.UI
+{
+	public class CollectionBook : PopUpViewManager
+	{
+		[SerializeField] Text nameText, storyText, captureText;
+
+		protected void Start()
+		{
+			// A figure per item
+			List<BaseCollectionItem> items = SingletonMonoBehaviour<MasterDataManager>.Instance.CollectionItemMaster.Items;
+			TargetSpowner spowner = FindObjectOfType<TargetSpowner>();
+			for (int i = 0; i < items.Count; i++)
+			{
+				spowner.CollectionBookSpown(items[i], i);
+			}
+			SelectItem(0);
+		}
+
+		public void SelectItem(int no)
+		{
+			SetCameraPosition(no);
+			BaseCollectionItem item = SingletonMonoBehaviour<MasterDataManager>.Instance.CollectionItemMaster.Items[no];
+			bool complete = item.IsCompleteItem();
+			nameText.text = item.Name;
+			storyText.text = complete ? item.GetAfterStory() : item.GetBeforeStory();
+			captureText.text = item.GetCapturePath(complete);
+		}
+
+		public override void Close()
+		{
+			FindObjectOfType<TargetSpowner>().CollectionBookClear();
+			base.Close();
+		}
+
+		public virtual void SetCameraPosition(int no) { }
+	}
+}

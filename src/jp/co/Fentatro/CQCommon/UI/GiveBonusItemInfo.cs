@@ -1,0 +1,19 @@
+using UnityEngine.UI;
+using Soomla.Store;
+
+namespace jp.co.Fentatro.CQCommon.UI
+{
+	public class GiveBonusItemInfo : PopUpViewManager
+	{
+		public Text MyCoin;
+
+		// The reward: one coin.
+		protected void Start()
+		{
+			StoreInventory.GiveItem(StoreInfo.Currencies[0].ItemId, 1);
+			SetItemBalance();
+		}
+
+		protected virtual void SetItemBalance() { }
+	}
+}
