@@ -45,9 +45,11 @@ public static class Program
 		{
 			case "wait":
 				int frames = (int)Math.Round(float.Parse(words[1]) * 30);
+				// Frames at their real pace, so answers from outside (the publish check) arrive in time.
 				for (int i = 0; i < frames; i++)
 				{
 					Host.Frame(1f / 30);
+					System.Threading.Thread.Sleep(33);
 				}
 				break;
 			case "click":

@@ -1,0 +1,84 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the example's main scene afresh for a test and drives its frames.
+/// </summary>
+public static class Scene
+{
+	public const float Dt = 1f / 30;
+
+	// No saved play data unless the test keeps the folder of an earlier start.
+	public static void Start(Action beforeFirstFrame = null, bool keepPlayData = false)
+	{
+		Host.Clear();
+		if (!keepPlayData)
+		{
+			Host.PersistentDataPath = Path.Combine(Path.GetTempPath(), "cqhandg-tests-" + Guid.NewGuid().ToString("N"));
+		}
+		MainScene.Build();
+		beforeFirstFrame?.Invoke();
+		Host.Frame(Dt);
+	}
+
+	public static void Wait(float seconds)
+	{
+		for (int i = 0; i < (int)Math.Round(seconds / Dt); i++)
+		{
+			Host.Frame(Dt);
+		}
+	}
+
+	public static GameObject Find(string name)
+	{
+		GameObject go = GameObject.Find(name);
+		Assert.True(go != null, "no active object " + name);
+		return go;
+	}
+
+	public static T Get<T>(string name) where T : Component
+	{
+		return Find(name).GetComponent<T>();
+	}
+
+	public static T Get<T>() where T : UnityEngine.Object
+	{
+		return UnityEngine.Object.FindObjectOfType<T>();
+	}
+
+	// A click as the host makes it: only on an active, interactable button; then one frame.
+	public static void Click(string name)
+	{
+		Button button = Get<Button>(name);
+		Assert.True(button.interactable, name + " is not interactable");
+		button.onClick.Invoke();
+		Host.Frame(Dt);
+	}
+
+	public static string Text(string name)
+	{
+		return Find(name).GetComponentInChildren<Text>().text;
+	}
+
+	// What the scene logs while the action runs.
+	public static string Log(Action action)
+	{
+		TextWriter old = Console.Out;
+		var writer = new StringWriter();
+		Console.SetOut(writer);
+		try
+		{
+			action();
+		}
+		finally
+		{
+			Console.SetOut(old);
+		}
+		return writer.ToString();
+	}
+}
