@@ -127,6 +127,11 @@ public static class Program
 		{
 			var b = c as Behaviour;
 			Console.WriteLine("  " + c.GetType().Name + (b != null && !b.enabled ? " (disabled)" : ""));
+			if (c is Animator animator && animator.states.Count > 0)
+			{
+				var state = animator.states.Find(s => animator.GetCurrentAnimatorStateInfo(0).IsName(s.name));
+				Console.WriteLine("    state = " + (state == null ? "none" : state.name));
+			}
 			for (var type = c.GetType(); type != null && type.Namespace != "UnityEngine"; type = type.BaseType)
 			{
 				var flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
@@ -153,6 +158,19 @@ public static class Program
 		if (value is Vector3 v)
 		{
 			return "(" + v.x + ", " + v.y + ", " + v.z + ")";
+		}
+		if (value is Color color)
+		{
+			return "rgba(" + color.r + ", " + color.g + ", " + color.b + ", " + color.a + ")";
+		}
+		if (value is Material m)
+		{
+			return "Material(_EMISSION " + (m.IsKeywordEnabled("_EMISSION") ? "on" : "off")
+				+ ", _EmissionColor " + Format(m.GetColor("_EmissionColor")) + ")";
+		}
+		if (value is jp.co.Fentatro.CQHandG.Game.CharaBase.MotionState motion)
+		{
+			return motion.GetMotionName();
 		}
 		if (value is string || value == null)
 		{

@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using jp.co.Fentatro.CQCommon.Common;
+using jp.co.Fentatro.CQHandG.Game;
+using jp.co.Fentatro.CQHandG.MasterData;
+using Soomla.Store;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class AdsTests
+{
+	static readonly string Key = typeof(ExAdsManager).FullName;
+
+	static string Lang(string key, params object[] args)
+	{
+		return string.Format(SingletonMonoBehaviour<MasterDataManager>.Instance.Language.getText(key), args);
+	}
+
+	// Frames in real time until the condition holds on the log so far (the publish answer
+	// comes over HTTP); returns the log.
+	static string Until(Func<string, bool> done, string log = "")
+	{
+		for (int i = 0; i < 1000 && !done(log); i++)
+		{
+			Thread.Sleep(10);
+			log += Scene.Log(() => Host.Frame(Scene.Dt));
+		}
+		return log;
+	}
+
+	[Fact]
+	public void TheRewardedVideoGivesACoinAndStartsACountdownKeptOverARestart()
+	{
+		Scene.Start();
+		Assert.True(Scene.Get<Button>("TriggerAd").interactable);
+		Assert.Equal(Lang("before_ad_movie_play"), Scene.Text("TriggerAdTime"));
+
+		Scene.Click("TriggerAd");
+		Assert.Equal(1, StoreInventory.GetItemBalance(SoomlaAssets.CURRENCY_COINS_ITEM_ID));
+		Assert.Equal(Lang("review_bonus_item_infomation", 1), Scene.Text("GiveBonusItemInfo(Clone)"));
+		string[] justNow = { Lang("after_ad_movie_play", "04", "59"), Lang("after_ad_movie_play", "05", "00") };
+		Assert.False(Scene.Get<Button>("TriggerAd").interactable);
+		Assert.Contains(Scene.Text("TriggerAdTime"), justNow);
+
+		// The countdown is saved and read back by the next start.
+		Scene.Start(keepPlayData: true);
+		Assert.False(Scene.Get<Button>("TriggerAd").interactable);
+		Assert.Contains(Scene.Text("TriggerAdTime"), justNow);
+	}
+
+	[Fact]
+	public void TheAdMovieButtonPlaysTheVideoThatStartsTheBonus()
+	{
+		Scene.Start();
+		Until(l => GameObject.Find("AdMovie") != null);
+
+		Assert.Contains("UnityAds video", Scene.Log(() => Scene.Click("AdMovie")));
+		Assert.NotNull(GameObject.Find("BonusBanner"));
+		Assert.Equal(3, Scene.Find("BonusCharacterHolder").transform.childCount);
+		// This video does not start the rewarded countdown.
+		Assert.True(Scene.Get<Button>("TriggerAd").interactable);
+	}
+
+	[Fact]
+	public void ThePublishAnswerOneShowsTheAdMovieButtonAndStartsTheAds()
+	{
+		string log = Until(l => GameObject.Find("AdMovie") != null && l.Contains("UnityAds Init"), Scene.Log(() => Scene.Start()));
+		Assert.NotNull(GameObject.Find("AdMovie"));
+		foreach (string ad in new[] { "AndC Init", "AMoAd Init", "UnityAds Init" })
+		{
+			Assert.Contains(ad, log);
+		}
+		// The banner waits for a boot that is not the first.
+		Assert.DoesNotContain("AMoAd Show", log);
+
+		Assert.Contains("AMoAd Show Banner", Until(l => l.Contains("AMoAd Show"), Scene.Log(() => Scene.Start(keepPlayData: true))));
+	}
+
+	[Fact]
+	public void TheSubMenuButtonSwapsTheSubMenuAndTheAdMenu()
+	{
+		Scene.Start();
+		Scene.Click("SubMenuButton");
+		Assert.NotNull(GameObject.Find("SubMenu"));
+		Assert.Null(GameObject.Find("AdMenu"));
+
+		Scene.Click("SubMenuButton");
+		Assert.Null(GameObject.Find("SubMenu"));
+		Assert.NotNull(GameObject.Find("AdMenu"));
+	}
+
+	// Seconds since the saved timer's start -> what the button shows.
+	[Theory]
+	[InlineData(175, false, "02", "05")]
+	[InlineData(120, false, "03", "00")]
+	[InlineData(300, true, null, null)]
+	public void TheCountdownIsTheIntervalLessTheSavedTimersAge(int age, bool ready, string min, string sec)
+	{
+		Scene.Start(() => SingletonMonoBehaviour<PlayDataManager>.Instance.Save(Key, new Dictionary<string, object> {
+			{ "adMoviePlayTimer", new GameTimer { time = DateTime.Now.AddSeconds(-age) } } }));
+
+		Assert.Equal(300 - age, Scene.Get<ExAdsManager>().GetMovieTriggerInterval());
+		Assert.Equal(ready, Scene.Get<Button>("TriggerAd").interactable);
+		Assert.Equal(ready ? Lang("before_ad_movie_play") : Lang("after_ad_movie_play", min, sec), Scene.Text("TriggerAdTime"));
+	}
+
+	[Fact]
+	public void AFirstBootSavesATimerOneIntervalOld()
+	{
+		Scene.Start();
+		GameTimer timer = SingletonMonoBehaviour<PlayDataManager>.Instance.Load().Load<GameTimer>(Key, "adMoviePlayTimer", null);
+		Assert.InRange(timer.GetTotalSeconds(), 300, 301);
+	}
+
+	// Any answer but 1, or none, leaves the ad movie button hidden and the ads off.
+	[Theory]
+	[InlineData("http://127.0.0.1:8642/")]
+	[InlineData("http://127.0.0.1:9/")]
+	public void OtherOrFailedPublishAnswersLeaveTheAdsOff(string url)
+	{
+		string log = Until(l => l.Split("publish off").Length > 2, Scene.Log(() => Scene.Start(() =>
+		{
+			var system = (GameSystemMaster)SingletonMonoBehaviour<MasterDataManager>.Instance.GameSystem;
+			system.adMovieEnableCheckUrl = system.bannerEnableCheckUrl = url;
+		})));
+		Assert.Equal(3, log.Split("publish off").Length);
+		Assert.DoesNotContain("UnityAds Init", log);
+		Assert.Null(GameObject.Find("AdMovie"));
+		// The scene still runs.
+		Scene.Click("SmallFood");
+	}
+}
