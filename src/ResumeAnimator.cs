@@ -53,14 +53,26 @@ public class ResumeAnimator : MonoBehaviour
 
 	void OnEnable()
 	{
-		if (!saved) return;
+		if (!saved)
+		{
+			return;
+		}
 		Animator animator = GetComponent<Animator>();
 		animator.Play(stateHash, 0, normalizedTime);
 		foreach (KeyValuePair<int, object> pair in values)
 		{
-			if (pair.Value is bool) animator.SetBool(pair.Key, (bool)pair.Value);
-			else if (pair.Value is float) animator.SetFloat(pair.Key, (float)pair.Value);
-			else animator.SetInteger(pair.Key, (int)pair.Value);
+			if (pair.Value is bool)
+			{
+				animator.SetBool(pair.Key, (bool)pair.Value);
+			}
+			else if (pair.Value is float)
+			{
+				animator.SetFloat(pair.Key, (float)pair.Value);
+			}
+			else
+			{
+				animator.SetInteger(pair.Key, (int)pair.Value);
+			}
 		}
 		saved = false;
 	}

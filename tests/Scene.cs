@@ -17,6 +17,7 @@ public static class Scene
 	public static void Start(Action beforeFirstFrame = null, bool keepPlayData = false)
 	{
 		Host.Clear();
+		SoundManager.Clear();
 		if (!keepPlayData)
 		{
 			Host.PersistentDataPath = Path.Combine(Path.GetTempPath(), "cqhandg-tests-" + Guid.NewGuid().ToString("N"));

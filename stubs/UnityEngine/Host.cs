@@ -57,7 +57,6 @@ namespace UnityEngine
 			Time.time = Time.deltaTime = 0f;
 			Random.InitState(0);
 			Resources.cache.Clear();
-			SoundManager.Clear();
 		}
 
 		// Marks the object, and a GameObject's components and children, destroyed (OnDisable follows).

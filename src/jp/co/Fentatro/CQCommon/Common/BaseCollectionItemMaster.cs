@@ -8,5 +8,18 @@ namespace jp.co.Fentatro.CQCommon.Common
 	{
 		// All items, in master data order
 		public abstract List<BaseCollectionItem> Items { get; }
+
+		// The item of the current level and route (the first when none)
+		public int CurrentItemIndex()
+		{
+			for (int i = 0; i < Items.Count; i++)
+			{
+				if (Items[i].IsCurrentStageItem())
+				{
+					return i;
+				}
+			}
+			return 0;
+		}
 	}
 }

@@ -27,7 +27,10 @@ namespace jp.co.Fentatro.CQCommon.UI
 			// The panel may still be hidden here.
 			Image[] imgs = GetComponentsInChildren<Image>(true);
 			Sprite[] sprites = Resources.LoadAll<Sprite>("Cutin/" + level);
-			if (imgs.Length > 0 && sprites.Length > 0) imgs[0].sprite = sprites[0];
+			if (imgs.Length > 0 && sprites.Length > 0)
+			{
+				imgs[0].sprite = sprites[0];
+			}
 		}
 
 		public void SetLoop(bool loop, int count)
@@ -63,13 +66,22 @@ namespace jp.co.Fentatro.CQCommon.UI
 
 		void Update()
 		{
-			if (!playing) return;
+			if (!playing)
+			{
+				return;
+			}
 			timer += Time.deltaTime;
 			float len = effectAction == EFFECT_ACTION.RICH ? richTime : simpleTime;
-			if (timer < len) return;
+			if (timer < len)
+			{
+				return;
+			}
 			timer -= len;
 			pass++;
-			if (passes != -1 && pass >= passes) Close();
+			if (passes != -1 && pass >= passes)
+			{
+				Close();
+			}
 		}
 	}
 }

@@ -23,7 +23,10 @@ namespace jp.co.Fentatro.CQCommon.UI
 			Exp = lv.CurrentExp;
 			MaxExp = lv.MaxExp;
 			Text text = GetComponentInChildren<Text>();
-			if (text != null) text.text = "Lv " + Level + " " + Exp + "/" + MaxExp;
+			if (text != null)
+			{
+				text.text = "Lv " + Level + " " + Exp + "/" + MaxExp;
+			}
 		}
 
 		public void Reset()

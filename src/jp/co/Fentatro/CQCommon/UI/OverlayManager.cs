@@ -44,7 +44,10 @@ namespace jp.co.Fentatro.CQCommon.UI
 				yield return null;
 			}
 			alpha = to;
-			if (callback != null) callback();
+			if (callback != null)
+			{
+				callback();
+			}
 		}
 	}
 }
