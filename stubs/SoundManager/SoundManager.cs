@@ -24,7 +24,6 @@ public static class SoundManager
 	public static void SetVolumeMusic(float volume) => music = volume;
 	public static float GetVolumeMusic() => music;
 	public static void SetVolumeSFX(float volume) => sfx = volume;
-	public static float GetVolumeSFX() => sfx;
 	public static void PlaySFX(string clipName) => Debug.Log("SFX " + clipName);
 
 	// Empties everything and resets the volumes.

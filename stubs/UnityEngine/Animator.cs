@@ -16,7 +16,7 @@ namespace UnityEngine
 	public struct AnimatorStateInfo
 	{
 		internal string name;
-		public int fullPathHash, shortNameHash;
+		public int shortNameHash;
 		public float normalizedTime;
 		public bool IsName(string name) => this.name == name;
 	}
@@ -46,18 +46,14 @@ namespace UnityEngine
 		public void SetInteger(int id, int value) => SetFloat(id, value);
 		public int GetInteger(int id) => (int)GetFloat(id);
 		public void SetTrigger(string name) => triggers.Add(StringToHash(name));
-		public void ResetTrigger(string name) => triggers.Remove(StringToHash(name));
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
 			if (!Ready()) return default;
 			AnimatorStateDef s = states[current];
 			int h = StringToHash(s.name);
-			return new AnimatorStateInfo { name = s.name, fullPathHash = h, shortNameHash = h, normalizedTime = s.length > 0f ? time / s.length : 0f };
+			return new AnimatorStateInfo { name = s.name, shortNameHash = h, normalizedTime = s.length > 0f ? time / s.length : 0f };
 		}
-
-		public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity) =>
-			Play(StringToHash(stateName), layer, normalizedTime);
 
 		public void Play(int stateNameHash, int layer = -1, float normalizedTime = float.NegativeInfinity)
 		{

@@ -8,13 +8,9 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		static int nextId;
-		readonly int id = ++nextId;
 		internal bool destroyed;
 
 		public virtual string name { get; set; }
-
-		public int GetInstanceID() => id;
 
 		// A destroyed object compares equal to null, as in Unity.
 		public static bool operator ==(Object a, Object b)

@@ -45,7 +45,5 @@ namespace UnityEngine
 		}
 
 		public void SetAsLastSibling() { Detach(); Attach(); }
-
-		public Transform Find(string name) => children.Find(c => c.name == name);
 	}
 }

@@ -28,7 +28,6 @@ namespace jp.co.Fentatro.CQCommon.Game
 		public Camera getBaseCamera() { return baseCamera; }
 		public Camera getOnigashimaCamera() { return onigashimaCamera; }
 		public Camera getBonusCamera() { return bonusCamera; }
-		public Camera getLevelUpCamera() { return levelUpCamera; }
 
 		public void MoveMainStageToLvUpStage()
 		{
