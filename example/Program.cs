@@ -59,6 +59,12 @@ public static class Program
 					Console.WriteLine(words[1] + " is not clickable");
 					break;
 				}
+				string popup = Covering(button.transform);
+				if (popup != null)
+				{
+					Console.WriteLine(words[1] + " is behind " + popup);
+					break;
+				}
 				button.onClick.Invoke();
 				Host.Frame(1f / 30);
 				break;
@@ -93,6 +99,31 @@ public static class Program
 			throw new ArgumentException("no active object " + name);
 		}
 		return go;
+	}
+
+	/// <summary>
+	/// The open popup on top of the overlay, unless the button is inside it; null when none is open.
+	/// </summary>
+	static string Covering(Transform button)
+	{
+		Transform overlay = Find("Overlay").transform;
+		for (int i = overlay.childCount - 1; i >= 0; i--)
+		{
+			Transform popup = overlay.GetChild(i);
+			if (!popup.gameObject.activeSelf)
+			{
+				continue;
+			}
+			for (Transform t = button; t != null; t = t.parent)
+			{
+				if (t == popup)
+				{
+					return null;
+				}
+			}
+			return popup.name;
+		}
+		return null;
 	}
 
 	static void ShowTree(Transform t, int depth)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Threading;
 using jp.co.Fentatro.CQCommon.Common;
 using jp.co.Fentatro.CQHandG.Game;
 using jp.co.Fentatro.CQHandG.MasterData;
@@ -18,22 +17,10 @@ public class AdsTests
 		return string.Format(SingletonMonoBehaviour<MasterDataManager>.Instance.Language.getText(key), args);
 	}
 
-	// Frames in real time until the condition holds on the log so far (the publish answer
-	// comes over HTTP); returns the log.
-	static string Until(Func<string, bool> done, string log = "")
-	{
-		for (int i = 0; i < 1000 && !done(log); i++)
-		{
-			Thread.Sleep(10);
-			log += Scene.Log(() => Host.Frame(Scene.Dt));
-		}
-		return log;
-	}
-
 	[Fact]
 	public void TheRewardedVideoGivesACoinAndStartsACountdownKeptOverARestart()
 	{
-		Scene.Start();
+		Scene.StartWithAds();
 		Assert.True(Scene.Get<Button>("TriggerAd").interactable);
 		Assert.Equal(Lang("before_ad_movie_play"), Scene.Text("TriggerAdTime"));
 
@@ -53,8 +40,7 @@ public class AdsTests
 	[Fact]
 	public void TheAdMovieButtonPlaysTheVideoThatStartsTheBonus()
 	{
-		Scene.Start();
-		Until(l => GameObject.Find("AdMovie") != null);
+		Scene.Until(l => GameObject.Find("AdMovie") != null, Scene.StartWithAds());
 
 		Assert.Contains("UnityAds video", Scene.Log(() => Scene.Click("AdMovie")));
 		Assert.NotNull(GameObject.Find("BonusBanner"));
@@ -66,7 +52,7 @@ public class AdsTests
 	[Fact]
 	public void ThePublishAnswerOneShowsTheAdMovieButtonAndStartsTheAds()
 	{
-		string log = Until(l => GameObject.Find("AdMovie") != null && l.Contains("UnityAds Init"), Scene.Log(() => Scene.Start()));
+		string log = Scene.Until(l => GameObject.Find("AdMovie") != null, Scene.StartWithAds());
 		Assert.NotNull(GameObject.Find("AdMovie"));
 		foreach (string ad in new[] { "AndC Init", "AMoAd Init", "UnityAds Init" })
 		{
@@ -75,7 +61,7 @@ public class AdsTests
 		// The banner waits for a boot that is not the first.
 		Assert.DoesNotContain("AMoAd Show", log);
 
-		Assert.Contains("AMoAd Show Banner", Until(l => l.Contains("AMoAd Show"), Scene.Log(() => Scene.Start(keepPlayData: true))));
+		Assert.Contains("AMoAd Show Banner", Scene.Until(l => l.Contains("AMoAd Show"), Scene.Log(() => Scene.Start(keepPlayData: true))));
 	}
 
 	[Fact]
@@ -114,21 +100,26 @@ public class AdsTests
 		Assert.InRange(timer.GetTotalSeconds(), 300, 301);
 	}
 
-	// Any answer but 1, or none, leaves the ad movie button hidden and the ads off.
+	// Any answer but 1, or none, leaves the feature of that check off: the ad movie button, or the
+	// ads, and then the rewarded video gives no coin. Each check asks its own URL.
 	[Theory]
-	[InlineData("http://127.0.0.1:8642/")]
-	[InlineData("http://127.0.0.1:9/")]
-	public void OtherOrFailedPublishAnswersLeaveTheAdsOff(string url)
+	[InlineData("http://127.0.0.1:8642/", "http://127.0.0.1:8642/banner")]
+	[InlineData("http://127.0.0.1:8642/admovie", "http://127.0.0.1:9/")]
+	public void OtherOrFailedPublishAnswersLeaveTheirFeatureOff(string movieUrl, string bannerUrl)
 	{
-		string log = Until(l => l.Split("publish off").Length > 2, Scene.Log(() => Scene.Start(() =>
-		{
-			var system = (GameSystemMaster)SingletonMonoBehaviour<MasterDataManager>.Instance.GameSystem;
-			system.adMovieEnableCheckUrl = system.bannerEnableCheckUrl = url;
-		})));
-		Assert.Equal(3, log.Split("publish off").Length);
-		Assert.DoesNotContain("UnityAds Init", log);
-		Assert.Null(GameObject.Find("AdMovie"));
-		// The scene still runs.
-		Scene.Click("SmallFood");
+		bool adsOn = bannerUrl.EndsWith("banner");
+		string log = Scene.Until(l => l.Contains("publish off") && (adsOn ? l.Contains("UnityAds Init") : GameObject.Find("AdMovie") != null),
+			Scene.Log(() => Scene.Start(() =>
+			{
+				var system = (GameSystemMaster)SingletonMonoBehaviour<MasterDataManager>.Instance.GameSystem;
+				system.adMovieEnableCheckUrl = movieUrl;
+				system.bannerEnableCheckUrl = bannerUrl;
+			})));
+		Assert.Contains("publish off: " + (adsOn ? movieUrl : bannerUrl), log);
+		Assert.Equal(adsOn, log.Contains("UnityAds Init"));
+		Assert.Equal(!adsOn, GameObject.Find("AdMovie") != null);
+
+		Scene.Click("TriggerAd");
+		Assert.Equal(adsOn ? 1 : 0, StoreInventory.GetItemBalance(SoomlaAssets.CURRENCY_COINS_ITEM_ID));
 	}
 }

@@ -45,7 +45,7 @@ public class FeedingTests
 	[Fact]
 	public void ASmallFoodFeedsWithTheSimpleCutinAndLocksTheMenuUntilItEnds()
 	{
-		Scene.Start();
+		Scene.StartWithAds();
 		Items.smallExpItemStock = 1;
 		string log = Scene.Log(() => Scene.Click("SmallFood"));
 		Assert.Contains("se_tap", log);
@@ -66,6 +66,7 @@ public class FeedingTests
 	public void ALargeFoodPlaysTheRichCutinTwiceThenTheMovieIfItWasTheLast()
 	{
 		At(6, 75);
+		Scene.Until(l => l.Contains("UnityAds Init"));
 		Items.largeExpItemStock = 1;
 		Assert.Contains("Analytics main_a explarge", Scene.Log(() => Scene.Click("LargeFood")));
 		Assert.Equal("Lv 6 60/75", Scene.Text("ExpGauge"));
@@ -73,7 +74,14 @@ public class FeedingTests
 		Scene.Wait(3.9f);
 		Assert.Null(GameObject.Find("LargeItemZeroMoviePanel(Clone)"));
 		Scene.Wait(0.2f);
-		Assert.Equal(AdsPanelManager.AdTiming.LargeExpItemZero, Scene.Get<AdsPanelManager>("LargeItemZeroMoviePanel(Clone)").timing);
+		AdsPanelManager panel = Scene.Get<AdsPanelManager>("LargeItemZeroMoviePanel(Clone)");
+		Assert.Equal(AdsPanelManager.AdTiming.LargeExpItemZero, panel.timing);
+
+		// Its movie starts the bonus.
+		panel.Play();
+		Host.Frame(Scene.Dt);
+		Assert.Null(GameObject.Find("LargeItemZeroMoviePanel(Clone)"));
+		Assert.NotNull(GameObject.Find("BonusBanner"));
 	}
 
 	[Fact]
@@ -152,7 +160,10 @@ public class FeedingTests
 		Scene.Get<BonusManager>().StartBonus();
 		Scene.Click("SmallFood");
 		Assert.True(Routes.IsClear(Route.Route2));
+		// One clear: no second feed during the fade.
+		Assert.False(Scene.Get<Button>("SmallFood").interactable);
 		Scene.Wait(0.6f);
+		Assert.Equal(1, Routes.clearCount);
 
 		Assert.Equal((1, Route.Normal), (Lm.Level, Routes.storyRoute));
 		Assert.Equal("Lv 1 0/30", Scene.Text("ExpGauge"));

@@ -66,6 +66,24 @@ public static class Scene
 		return Find(name).GetComponentInChildren<Text>().text;
 	}
 
+	// Frames in real time until the condition holds on the log so far (the publish answers come
+	// over HTTP); returns the log.
+	public static string Until(Func<string, bool> done, string log = "")
+	{
+		for (int i = 0; i < 1000 && !done(log); i++)
+		{
+			System.Threading.Thread.Sleep(10);
+			log += Log(() => Host.Frame(Dt));
+		}
+		return log;
+	}
+
+	// Starts the scene and waits until the publish check has started the ads.
+	public static string StartWithAds()
+	{
+		return Until(l => l.Contains("UnityAds Init"), Log(() => Start()));
+	}
+
 	// What the scene logs while the action runs.
 	public static string Log(Action action)
 	{

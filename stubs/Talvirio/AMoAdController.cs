@@ -5,7 +5,18 @@ namespace Talvirio.Ads
 {
 	public class AMoAdController : MonoBehaviour
 	{
-		public void Init() { Debug.Log("AMoAd Init " + gameObject.name); }
-		public void Show() { Debug.Log("AMoAd Show " + gameObject.name); }
+		bool ready;
+
+		public void Init()
+		{
+			ready = true;
+			Debug.Log("AMoAd Init " + gameObject.name);
+		}
+
+		// Nothing to show before Init.
+		public void Show()
+		{
+			Debug.Log((ready ? "AMoAd Show " : "AMoAd not ready ") + gameObject.name);
+		}
 	}
 }

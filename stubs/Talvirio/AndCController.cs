@@ -5,7 +5,18 @@ namespace Talvirio.Ads
 {
 	public class AndCController : MonoBehaviour
 	{
-		public void Init() { Debug.Log("AndC Init " + gameObject.name); }
-		public void Show() { Debug.Log("AndC Show " + gameObject.name); }
+		bool ready;
+
+		public void Init()
+		{
+			ready = true;
+			Debug.Log("AndC Init " + gameObject.name);
+		}
+
+		// Nothing to show before Init.
+		public void Show()
+		{
+			Debug.Log((ready ? "AndC Show " : "AndC not ready ") + gameObject.name);
+		}
 	}
 }

@@ -8,13 +8,27 @@ namespace Talvirio.Ads
 		// Called when a video was watched to the end.
 		public System.Action complete;
 
-		public void Init() { Debug.Log("UnityAds Init " + gameObject.name); }
+		bool ready;
 
-		// The video ends at once.
+		public void Init()
+		{
+			ready = true;
+			Debug.Log("UnityAds Init " + gameObject.name);
+		}
+
+		// The video ends at once; before Init there is none.
 		public void video_start()
 		{
+			if (!ready)
+			{
+				Debug.Log("UnityAds not ready " + gameObject.name);
+				return;
+			}
 			Debug.Log("UnityAds video " + gameObject.name);
-			if (complete != null) complete();
+			if (complete != null)
+			{
+				complete();
+			}
 		}
 	}
 }

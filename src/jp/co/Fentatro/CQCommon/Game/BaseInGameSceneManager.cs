@@ -70,6 +70,8 @@ namespace jp.co.Fentatro.CQCommon.Game
 			}
 			else if (lm.Level == maxLevel && lm.CurrentExp >= lm.MaxExp)
 			{
+				// The main UI stays off until the restart turns it on again
+				SingletonMonoBehaviour<UIManager>.Instance.SetInteractable(UIManager.UIType.Main, false);
 				SingletonMonoBehaviour<StoryRouteManager>.Instance.ClearRoute();
 				RestartGame();
 			}

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using jp.co.Fentatro.CQCommon.Common;
 
 namespace jp.co.Fentatro.CQCommon.Game
 {
@@ -81,6 +82,18 @@ namespace jp.co.Fentatro.CQCommon.Game
 		{
 			DestroyChildren(BonusCharacterHolder);
 			_bonusCount = 0;
+		}
+
+		/// <summary>
+		/// A book figure per item, in master data order.
+		/// </summary>
+		public void CollectionBookLineUp()
+		{
+			List<BaseCollectionItem> items = SingletonMonoBehaviour<MasterDataManager>.Instance.CollectionItemMaster.Items;
+			for (int i = 0; i < items.Count; i++)
+			{
+				CollectionBookSpown(items[i], i);
+			}
 		}
 
 		public void CollectionBookClear()

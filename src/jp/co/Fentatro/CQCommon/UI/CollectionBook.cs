@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using jp.co.Fentatro.CQCommon.Common;
@@ -12,13 +11,7 @@ namespace jp.co.Fentatro.CQCommon.UI
 
 		protected void Start()
 		{
-			// A figure per item
-			List<BaseCollectionItem> items = SingletonMonoBehaviour<MasterDataManager>.Instance.CollectionItemMaster.Items;
-			TargetSpowner spowner = FindObjectOfType<TargetSpowner>();
-			for (int i = 0; i < items.Count; i++)
-			{
-				spowner.CollectionBookSpown(items[i], i);
-			}
+			FindObjectOfType<TargetSpowner>().CollectionBookLineUp();
 			SelectItem(0);
 		}
 

@@ -1,15 +1,9 @@
-using jp.co.Fentatro.CQCommon.Common;
-
 namespace jp.co.Fentatro.CQCommon.UI
 {
-	public class SharerPanelManager : PopUpViewManager
+	/// <summary>
+	/// The share panel stands over the current item's figure, as the evolution info does.
+	/// </summary>
+	public class SharerPanelManager : EvolutionInfomation
 	{
-		// Shows the figure of the current stage's item.
-		protected void Start()
-		{
-			SetCameraPosition(SingletonMonoBehaviour<MasterDataManager>.Instance.CollectionItemMaster.CurrentItemIndex());
-		}
-
-		public virtual void SetCameraPosition(int no) { }
 	}
 }
