@@ -8,10 +8,14 @@ public class Entity_CollectionItem
 	{
 		public int Id;
 		public int Level;
-		// StoryRouteManager.Route number
+		/// <summary>
+		/// StoryRouteManager.Route number
+		/// </summary>
 		public int Route;
 		public string Name;
-		// Pages split at "##"
+		/// <summary>
+		/// Pages split at "##"
+		/// </summary>
 		public string BeforeStory;
 		public string AfterStory;
 		public int Exp;

@@ -8,7 +8,9 @@ public class Entity_Stage
 	{
 		public int Id;
 		public int Level;
-		// StoryRouteManager.Route number
+		/// <summary>
+		/// StoryRouteManager.Route number
+		/// </summary>
 		public int Route;
 		public string ModelPath;
 		public string OdekakeModelPath;

@@ -11,7 +11,6 @@ public class Entity_audio : ScriptableObject
 	[System.Serializable]
 	public class Sheet
 	{
-		public string name;
 		public List<Param> list = new List<Param>();
 	}
 
@@ -19,7 +18,9 @@ public class Entity_audio : ScriptableObject
 	public class Param
 	{
 		public int id;
-		// "SFX" or "SOUND"
+		/// <summary>
+		/// "SFX" or "SOUND"
+		/// </summary>
 		public string type;
 		public string group;
 		public string clipname;

@@ -14,10 +14,14 @@ public class ResumeAnimator : MonoBehaviour
 	bool saved = false;
 	int stateHash;
 	float normalizedTime;
-	// parameter hash -> value (bool, float or int)
+	/// <summary>
+	/// parameter hash -> value (bool, float or int)
+	/// </summary>
 	Dictionary<int, object> values = new Dictionary<int, object>();
 
-	// Call before deactivating the target.
+	/// <summary>
+	/// Call before deactivating the target.
+	/// </summary>
 	public static void RestoreAnimator(GameObject target)
 	{
 		foreach (ResumeAnimator resume in target.GetComponentsInChildren<ResumeAnimator>(true))

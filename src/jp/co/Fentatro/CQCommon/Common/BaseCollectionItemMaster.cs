@@ -6,10 +6,14 @@ namespace jp.co.Fentatro.CQCommon.Common
 {
 	public abstract class BaseCollectionItemMaster : ScriptableObject
 	{
-		// All items, in master data order
+		/// <summary>
+		/// All items, in master data order
+		/// </summary>
 		public abstract List<BaseCollectionItem> Items { get; }
 
-		// The item of the current level and route (the first when none)
+		/// <summary>
+		/// The item of the current level and route (the first when none)
+		/// </summary>
 		public int CurrentItemIndex()
 		{
 			for (int i = 0; i < Items.Count; i++)

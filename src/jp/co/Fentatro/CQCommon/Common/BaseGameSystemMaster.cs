@@ -4,10 +4,14 @@ namespace jp.co.Fentatro.CQCommon.Common
 {
 	public class BaseGameSystemMaster : ScriptableObject
 	{
-		// Bonus characters at most on the field
+		/// <summary>
+		/// Bonus characters at most on the field
+		/// </summary>
 		public int bonusTargetMax = 3;
 		public string bannerEnableCheckUrl;
-		// Exp to fill each level's gauge; max level = levelExp.Length
+		/// <summary>
+		/// Exp to fill each level's gauge; max level = levelExp.Length
+		/// </summary>
 		public int[] levelExp;
 	}
 }

@@ -4,7 +4,9 @@ namespace jp.co.Fentatro.CQCommon.Common
 {
 	public static class GameObjectExtensions
 	{
-		// The object and all its children
+		/// <summary>
+		/// The object and all its children
+		/// </summary>
 		public static void SetLayer(this GameObject go, int layer)
 		{
 			go.layer = layer;

@@ -5,7 +5,9 @@ namespace jp.co.Fentatro.CQCommon.Common
 {
 	public class LanguageMaster : ScriptableObject
 	{
-		// key -> display text
+		/// <summary>
+		/// key -> display text
+		/// </summary>
 		public Dictionary<string, string> texts = new Dictionary<string, string>();
 
 		public string getText(string key)

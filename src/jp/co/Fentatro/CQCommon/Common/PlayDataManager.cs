@@ -16,16 +16,23 @@ namespace jp.co.Fentatro.CQCommon.Common
 
 		string FilePath
 		{
-			get { return Path.Combine(Application.persistentDataPath, fileName); }
+			get
+			{
+				return Path.Combine(Application.persistentDataPath, fileName);
+			}
 		}
 
-		// A saved file is there
+		/// <summary>
+		/// A saved file is there
+		/// </summary>
 		public bool Exists()
 		{
 			return File.Exists(FilePath);
 		}
 
-		// Empty play data when nothing is saved
+		/// <summary>
+		/// Empty play data when nothing is saved
+		/// </summary>
 		public PlayData Load()
 		{
 			PlayData playData = new PlayData();
@@ -36,7 +43,9 @@ namespace jp.co.Fentatro.CQCommon.Common
 			return playData;
 		}
 
-		// Merges the values into those stored under the key and writes the file.
+		/// <summary>
+		/// Merges the values into those stored under the key and writes the file.
+		/// </summary>
 		public void Save(string key, Dictionary<string, object> dict)
 		{
 			PlayData playData = Load();

@@ -7,7 +7,10 @@ namespace jp.co.Fentatro.CQCommon.Common
 	{
 		public IResourceManager ResourceManager
 		{
-			get { return GetComponent<IResourceManager>(); }
+			get
+			{
+				return GetComponent<IResourceManager>();
+			}
 		}
 	}
 }

@@ -24,17 +24,29 @@ namespace jp.co.Fentatro.CQCommon.Game
 			InitializeAd();
 		}
 
-		protected virtual void Initialize() { }
+		protected virtual void Initialize()
+		{
+		}
 
-		public virtual void LoadData(PlayData data) { }
+		public virtual void LoadData(PlayData data)
+		{
+		}
 
-		public virtual void SaveData() { }
+		public virtual void SaveData()
+		{
+		}
 
-		public virtual void InitializeAd() { }
+		public virtual void InitializeAd()
+		{
+		}
 
-		public virtual void Play(string objName, MovieType type = MovieType.UnityAds) { }
+		public virtual void Play(string objName, MovieType type = MovieType.UnityAds)
+		{
+		}
 
-		// Interstitial
+		/// <summary>
+		/// Interstitial
+		/// </summary>
 		public void ShowInst(string name)
 		{
 			AndCController ad;

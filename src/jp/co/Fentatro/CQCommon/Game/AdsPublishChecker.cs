@@ -2,7 +2,9 @@ using jp.co.Fentatro.CQCommon.Common;
 
 namespace jp.co.Fentatro.CQCommon.Game
 {
-	// Banner publish check
+	/// <summary>
+	/// Banner publish check
+	/// </summary>
 	public class AdsPublishChecker : BasePublishChecker<AdsPublishChecker>
 	{
 		public override string GetCheckURL()

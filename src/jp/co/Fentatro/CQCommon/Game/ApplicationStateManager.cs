@@ -7,7 +7,9 @@ namespace jp.co.Fentatro.CQCommon.Game
 	{
 		bool firstBoot;
 
-		// First boot: no play data saved yet
+		/// <summary>
+		/// First boot: no play data saved yet
+		/// </summary>
 		void Awake()
 		{
 			firstBoot = !SingletonMonoBehaviour<PlayDataManager>.Instance.Exists();

@@ -2,7 +2,9 @@ using UnityEngine;
 
 namespace jp.co.Fentatro.CQCommon.Game
 {
-	// A collection item master row
+	/// <summary>
+	/// A collection item master row
+	/// </summary>
 	public abstract class BaseCollectionItem
 	{
 		public abstract string GetBeforeStory();

@@ -31,7 +31,10 @@ namespace jp.co.Fentatro.CQCommon.Game
 		[SerializeField] protected UnityEvent onFinishEvolution = new UnityEvent();
 		[SerializeField] protected string billingItemMovieName = "UnityAds";
 
-		protected virtual IStoreAssets GetSoomlaAssets() { return null; }
+		protected virtual IStoreAssets GetSoomlaAssets()
+		{
+			return null;
+		}
 
 		protected virtual void Start()
 		{
@@ -77,33 +80,52 @@ namespace jp.co.Fentatro.CQCommon.Game
 			}
 		}
 
-		protected virtual void LevelUpEvent() { }
+		protected virtual void LevelUpEvent()
+		{
+		}
 
-		protected virtual IEnumerator EvolutionEvent() { yield break; }
+		protected virtual IEnumerator EvolutionEvent()
+		{
+			yield break;
+		}
 
 		protected virtual void OpenEvolutionEvent()
 		{
 			StartCoroutine(EvolutionEvent());
 		}
 
-		// The stage is rebuilt when the info popup closes
+		/// <summary>
+		/// The stage is rebuilt when the info popup closes
+		/// </summary>
 		protected void OpenEvolutionInfomation()
 		{
 			GameObject go = SingletonMonoBehaviour<OverlayManager>.Instance.AddItem(evolutionInfomation);
 			go.GetComponent<PopUpViewManager>().OnClose.AddListener(ShowStage);
 		}
 
-		public virtual void OnTouchSmallExpItemUseButton(bool isLongTap) { }
+		public virtual void OnTouchSmallExpItemUseButton(bool isLongTap)
+		{
+		}
 
-		public virtual void OnReleaseExpButton() { }
+		public virtual void OnReleaseExpButton()
+		{
+		}
 
-		public virtual void OnTouchLargeExpItemUseButton() { }
+		public virtual void OnTouchLargeExpItemUseButton()
+		{
+		}
 
-		protected virtual void ShowStage() { }
+		protected virtual void ShowStage()
+		{
+		}
 
-		public virtual void RestartGame() { }
+		public virtual void RestartGame()
+		{
+		}
 
-		protected virtual void StartRouteSelect() { }
+		protected virtual void StartRouteSelect()
+		{
+		}
 
 		public void OnTouchTriggerAdButton()
 		{

@@ -2,7 +2,9 @@ using UnityEngine;
 
 namespace jp.co.Fentatro.CQCommon.Game
 {
-	// A stage master row
+	/// <summary>
+	/// A stage master row
+	/// </summary>
 	public abstract class BaseStageItem
 	{
 		public int id;

@@ -10,9 +10,17 @@ namespace jp.co.Fentatro.CQCommon.Game
 	{
 		[SerializeField] GameObject bonusBanner;
 
-		public bool IsBonusBannerDisplay { get { return bonusBanner.activeSelf; } }
+		public bool IsBonusBannerDisplay
+		{
+			get
+			{
+				return bonusBanner.activeSelf;
+			}
+		}
 
-		// A bonus character per spawn point (the spawner caps them)
+		/// <summary>
+		/// A bonus character per spawn point (the spawner caps them)
+		/// </summary>
 		public void StartBonus()
 		{
 			bonusBanner.SetActive(true);

@@ -13,9 +13,13 @@ namespace jp.co.Fentatro.CQCommon.Game
 		[SerializeField] Camera bonusCamera;
 		[SerializeField] Camera levelUpCamera;
 		[SerializeField] Camera textureCamera;
-		// The level-up zoom starts here each time
+		/// <summary>
+		/// The level-up zoom starts here each time
+		/// </summary>
 		[SerializeField] Vector3 levelUpCameraStart = new Vector3(0, 5, 45);
-		// Book figure 0; the figures stand 10 apart along -x
+		/// <summary>
+		/// Book figure 0; the figures stand 10 apart along -x
+		/// </summary>
 		[SerializeField] Vector3 textureCameraOrigin = new Vector3(0, 1.5f, -5);
 
 		Camera currentCamera;
@@ -25,9 +29,18 @@ namespace jp.co.Fentatro.CQCommon.Game
 			return currentCamera != null ? currentCamera : baseCamera;
 		}
 
-		public Camera getBaseCamera() { return baseCamera; }
-		public Camera getOnigashimaCamera() { return onigashimaCamera; }
-		public Camera getBonusCamera() { return bonusCamera; }
+		public Camera getBaseCamera()
+		{
+			return baseCamera;
+		}
+		public Camera getOnigashimaCamera()
+		{
+			return onigashimaCamera;
+		}
+		public Camera getBonusCamera()
+		{
+			return bonusCamera;
+		}
 
 		public void MoveMainStageToLvUpStage()
 		{

@@ -11,12 +11,10 @@ namespace jp.co.Fentatro.CQCommon.Game
 		/// </summary>
 		public BaseCollectionItem GetSpownableEnemy()
 		{
-			int level = SingletonMonoBehaviour<GameLevelManager>.Instance.Level;
-			StoryRouteManager.Route route = SingletonMonoBehaviour<StoryRouteManager>.Instance.storyRoute;
 			List<BaseCollectionItem> list = new List<BaseCollectionItem>();
 			foreach (BaseCollectionItem item in SingletonMonoBehaviour<MasterDataManager>.Instance.CollectionItemMaster.Items)
 			{
-				if (item.Level == level && item.Route == route)
+				if (item.IsCurrentStageItem())
 				{
 					list.Add(item);
 				}

@@ -50,7 +50,9 @@ namespace jp.co.Fentatro.CQCommon.Game
 			return (type == ExpItem.ItemType.Small ? smallExpItemStock : largeExpItemStock) > 0;
 		}
 
-		// Takes one item and returns its exp
+		/// <summary>
+		/// Takes one item and returns its exp
+		/// </summary>
 		public int UseItem(ExpItem.ItemType type)
 		{
 			if (type == ExpItem.ItemType.Small)

@@ -12,11 +12,35 @@ namespace jp.co.Fentatro.CQCommon.Game
 		int level = 1;
 		int currentExp = 0;
 
-		public int Level { get { return level; } }
-		public int CurrentExp { get { return currentExp; } }
-		public int MaxExp { get { return LevelExp[level - 1]; } }
+		public int Level
+		{
+			get
+			{
+				return level;
+			}
+		}
+		public int CurrentExp
+		{
+			get
+			{
+				return currentExp;
+			}
+		}
+		public int MaxExp
+		{
+			get
+			{
+				return LevelExp[level - 1];
+			}
+		}
 
-		int[] LevelExp { get { return SingletonMonoBehaviour<MasterDataManager>.Instance.GameSystem.levelExp; } }
+		int[] LevelExp
+		{
+			get
+			{
+				return SingletonMonoBehaviour<MasterDataManager>.Instance.GameSystem.levelExp;
+			}
+		}
 
 		/// <summary>
 		/// True when the gauge filled: below the max the level rises and exp restarts at 0; at

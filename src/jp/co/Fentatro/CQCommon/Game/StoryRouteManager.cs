@@ -9,7 +9,9 @@ namespace jp.co.Fentatro.CQCommon.Game
 	/// </summary>
 	public class StoryRouteManager : SingletonMonoBehaviour<StoryRouteManager>
 	{
-		// Numbers 0-3 as in the master data
+		/// <summary>
+		/// Numbers 0-3 as in the master data
+		/// </summary>
 		public enum Route { Normal, Route1, Route2, Route3 }
 
 		public Route storyRoute = Route.Normal;
@@ -37,7 +39,9 @@ namespace jp.co.Fentatro.CQCommon.Game
 			storyRoute = Route.Normal;
 		}
 
-		// Records the current route cleared
+		/// <summary>
+		/// Records the current route cleared
+		/// </summary>
 		public void ClearRoute()
 		{
 			clearRoutes.Add(storyRoute);

@@ -28,8 +28,16 @@ namespace jp.co.Fentatro.CQCommon.Game
 
 		float timer = 0f;
 
-		// One bonus character per point
-		public int BonusSpownCount { get { return bonusSpownPositions.Count; } }
+		/// <summary>
+		/// One bonus character per point
+		/// </summary>
+		public int BonusSpownCount
+		{
+			get
+			{
+				return bonusSpownPositions.Count;
+			}
+		}
 
 		protected virtual void Update()
 		{
@@ -49,7 +57,9 @@ namespace jp.co.Fentatro.CQCommon.Game
 			return clone;
 		}
 
-		// Replaces the stage
+		/// <summary>
+		/// Replaces the stage
+		/// </summary>
 		public GameObject StageSpown(BaseStageItem item)
 		{
 			DestroyChildren(StageHolder);
@@ -72,7 +82,9 @@ namespace jp.co.Fentatro.CQCommon.Game
 			DestroyChildren(EnemyHolder);
 		}
 
-		// Destroyed children leave at the end of the frame
+		/// <summary>
+		/// Destroyed children leave at the end of the frame
+		/// </summary>
 		public int CountEnemy()
 		{
 			return EnemyHolder.transform.childCount;

@@ -5,7 +5,7 @@ namespace jp.co.Fentatro.CQCommon.UI
 {
 	public class AdsPanelManager : PopUpViewManager
 	{
-		public enum AdTiming { Normal, LargeExpItemZero }
+		public enum AdTiming { LargeExpItemZero }
 
 		public AdTiming timing;
 

@@ -7,7 +7,9 @@ namespace jp.co.Fentatro.CQCommon.UI
 {
 	public class CollectionBook : PopUpViewManager
 	{
-		[SerializeField] Text nameText, storyText, captureText;
+		[SerializeField] Text nameText;
+		[SerializeField] Text storyText;
+		[SerializeField] Text captureText;
 
 		protected void Start()
 		{
@@ -31,6 +33,8 @@ namespace jp.co.Fentatro.CQCommon.UI
 			base.Close();
 		}
 
-		public virtual void SetCameraPosition(int no) { }
+		public virtual void SetCameraPosition(int no)
+		{
+		}
 	}
 }

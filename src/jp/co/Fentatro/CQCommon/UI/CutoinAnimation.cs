@@ -9,14 +9,22 @@ namespace jp.co.Fentatro.CQCommon.UI
 
 		public System.Action OnFinish;
 
-		// Length of one pass
-		[SerializeField] float simpleTime = 1f, richTime = 2f;
+		/// <summary>
+		/// Length of one SIMPLE pass
+		/// </summary>
+		[SerializeField] float simpleTime = 1f;
+		/// <summary>
+		/// Length of one RICH pass
+		/// </summary>
+		[SerializeField] float richTime = 2f;
 
 		public EFFECT_ACTION effectAction;
 		public int effectLevel;
-		// Passes to play; -1 plays until Close()
-		public int passes = 1;
-		public int pass;
+		/// <summary>
+		/// Passes to play; -1 plays until Close()
+		/// </summary>
+		int passes = 1;
+		int pass;
 		float timer;
 		bool playing;
 
@@ -50,7 +58,9 @@ namespace jp.co.Fentatro.CQCommon.UI
 			return playing;
 		}
 
-		// Ends a cut-in that is playing; a finished one is not finished again.
+		/// <summary>
+		/// Ends a cut-in that is playing; a finished one is not finished again.
+		/// </summary>
 		public void Close()
 		{
 			if (!playing)

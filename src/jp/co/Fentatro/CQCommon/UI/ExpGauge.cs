@@ -7,9 +7,10 @@ namespace jp.co.Fentatro.CQCommon.UI
 {
 	public class ExpGauge : MonoBehaviour
 	{
-		// Values shown
+		/// <summary>
+		/// Level shown
+		/// </summary>
 		public int Level;
-		public int Exp, MaxExp;
 
 		void Start()
 		{
@@ -20,12 +21,12 @@ namespace jp.co.Fentatro.CQCommon.UI
 		{
 			GameLevelManager lv = SingletonMonoBehaviour<GameLevelManager>.Instance;
 			Level = lv.Level;
-			Exp = lv.CurrentExp;
-			MaxExp = lv.MaxExp;
+			int exp = lv.CurrentExp;
+			int maxExp = lv.MaxExp;
 			Text text = GetComponentInChildren<Text>();
 			if (text != null)
 			{
-				text.text = "Lv " + Level + " " + Exp + "/" + MaxExp;
+				text.text = "Lv " + Level + " " + exp + "/" + maxExp;
 			}
 		}
 

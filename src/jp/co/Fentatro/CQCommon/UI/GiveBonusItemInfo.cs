@@ -7,13 +7,17 @@ namespace jp.co.Fentatro.CQCommon.UI
 	{
 		public Text MyCoin;
 
-		// The reward: one coin.
+		/// <summary>
+		/// The reward: one coin.
+		/// </summary>
 		protected void Start()
 		{
 			StoreInventory.GiveItem(StoreInfo.Currencies[0].ItemId, 1);
 			SetItemBalance();
 		}
 
-		protected virtual void SetItemBalance() { }
+		protected virtual void SetItemBalance()
+		{
+		}
 	}
 }

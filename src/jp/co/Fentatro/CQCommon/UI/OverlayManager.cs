@@ -9,10 +9,10 @@ namespace jp.co.Fentatro.CQCommon.UI
 		[SerializeField] float fadeTime = 0.5f;
 
 		public Color color = Color.black;
-		// 0 clear, 1 covered
-		public float alpha;
 
-		// An active copy of the prefab under the overlay.
+		/// <summary>
+		/// An active copy of the prefab under the overlay.
+		/// </summary>
 		public GameObject AddItem(GameObject prefab)
 		{
 			GameObject go = Instantiate(prefab);
@@ -28,22 +28,20 @@ namespace jp.co.Fentatro.CQCommon.UI
 
 		public void FadeOut(System.Action callback)
 		{
-			StartCoroutine(Fade(0f, 1f, callback));
+			StartCoroutine(Fade(callback));
 		}
 
 		public void FadeIn(System.Action callback)
 		{
-			StartCoroutine(Fade(1f, 0f, callback));
+			StartCoroutine(Fade(callback));
 		}
 
-		IEnumerator Fade(float from, float to, System.Action callback)
+		IEnumerator Fade(System.Action callback)
 		{
 			for (float t = 0f; t < fadeTime; t += Time.deltaTime)
 			{
-				alpha = Mathf.Lerp(from, to, t / fadeTime);
 				yield return null;
 			}
-			alpha = to;
 			if (callback != null)
 			{
 				callback();

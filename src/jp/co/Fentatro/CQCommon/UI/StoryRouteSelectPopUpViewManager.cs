@@ -7,7 +7,9 @@ namespace jp.co.Fentatro.CQCommon.UI
 	{
 		public UnityEvent<StoryRouteManager.Route> OnFixRoute = new UnityEvent<StoryRouteManager.Route>();
 
-		// Route button: the number of the chosen route.
+		/// <summary>
+		/// Route button: the number of the chosen route.
+		/// </summary>
 		public void OnSelectRoute(int route)
 		{
 			OnFixRoute.Invoke((StoryRouteManager.Route)route);

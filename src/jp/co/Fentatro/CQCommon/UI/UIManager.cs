@@ -10,7 +10,9 @@ namespace jp.co.Fentatro.CQCommon.UI
 
 		[SerializeField] GameObject mainUI;
 
-		// Every button under the root, hidden ones included.
+		/// <summary>
+		/// Every button under the root, hidden ones included.
+		/// </summary>
 		public void SetInteractable(UIType type, bool flag)
 		{
 			foreach (Button btn in mainUI.GetComponentsInChildren<Button>(true))

@@ -11,7 +11,9 @@ namespace jp.co.Fentatro.CQHandG.MasterData
 
 		List<BaseCollectionItem> items;
 
-		// Built once from the rows, so every caller sees the same items
+		/// <summary>
+		/// Built once from the rows, so every caller sees the same items
+		/// </summary>
 		public override List<BaseCollectionItem> Items
 		{
 			get

@@ -4,7 +4,9 @@ namespace jp.co.Fentatro.CQHandG.MasterData
 {
 	public class GameSystemMaster : BaseGameSystemMaster
 	{
-		// Seconds between rewarded videos
+		/// <summary>
+		/// Seconds between rewarded videos
+		/// </summary>
 		public int adMoviePlayInterval = 300;
 		public string adMovieEnableCheckUrl;
 	}

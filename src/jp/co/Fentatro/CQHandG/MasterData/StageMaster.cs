@@ -11,7 +11,9 @@ namespace jp.co.Fentatro.CQHandG.MasterData
 
 		List<StageItem> items;
 
-		// The first stage with that level and route
+		/// <summary>
+		/// The first stage with that level and route
+		/// </summary>
 		public override BaseStageItem Get(int level, StoryRouteManager.Route route)
 		{
 			if (items == null)
