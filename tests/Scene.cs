@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Soomla.Store;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -13,15 +14,33 @@ public static class Scene
 {
 	public const float Dt = 1f / 30;
 
-	// No saved play data unless the test keeps the folder of an earlier start.
+	// The play data of this test run; it goes when the run ends.
+	static readonly string PlayData = Path.Combine(Path.GetTempPath(), "cqhandg-tests-" + Environment.ProcessId);
+
+	static Scene()
+	{
+		AppDomain.CurrentDomain.ProcessExit += (sender, e) => DeletePlayData();
+	}
+
+	static void DeletePlayData()
+	{
+		if (Directory.Exists(PlayData))
+		{
+			Directory.Delete(PlayData, true);
+		}
+	}
+
+	// No saved play data unless the test keeps that of an earlier start.
 	public static void Start(Action beforeFirstFrame = null, bool keepPlayData = false)
 	{
 		Host.Clear();
 		SoundManager.Clear();
+		StoreInventory.Clear();
 		if (!keepPlayData)
 		{
-			Host.PersistentDataPath = Path.Combine(Path.GetTempPath(), "cqhandg-tests-" + Guid.NewGuid().ToString("N"));
+			DeletePlayData();
 		}
+		Host.PersistentDataPath = PlayData;
 		MainScene.Build();
 		beforeFirstFrame?.Invoke();
 		Host.Frame(Dt);

@@ -8,12 +8,19 @@ public class cs_PathControl : MonoBehaviour
 	Vector3[] path;
 	float percent;
 
-	public void Initialize(string pathName) { path = iTweenPath.GetPath(pathName); percent = 0f; }
+	public void Initialize(string pathName)
+	{
+		path = iTweenPath.GetPath(pathName);
+		percent = 0f;
+	}
 
 	// While bMove: addSpeed of the path a frame, linear between nodes, wrapping at the end.
 	void Update()
 	{
-		if (!bMove || path == null) return;
+		if (!bMove || path == null)
+		{
+			return;
+		}
 		percent = (percent + addSpeed) % 1f;
 		float f = percent * (path.Length - 1);
 		int i = Mathf.FloorToInt(f);

@@ -15,14 +15,10 @@ namespace Soomla.Store
 
 	public static class SoomlaStore
 	{
-		// Fills StoreInfo from the assets; every balance back to 0.
+		// Fills StoreInfo from the assets; the balances are kept.
 		public static void Initialize(IStoreAssets assets)
 		{
 			StoreInfo.Currencies = new List<VirtualCurrency>(assets.GetCurrencies());
-			StoreInfo.CurrencyPacks = new List<VirtualCurrencyPack>(assets.GetCurrencyPacks());
-			StoreInfo.Goods = new List<VirtualGood>(assets.GetGoods());
-			StoreInfo.Categories = new List<VirtualCategory>(assets.GetCategories());
-			StoreInventory.balances.Clear();
 		}
 	}
 
@@ -30,8 +26,5 @@ namespace Soomla.Store
 	public static class StoreInfo
 	{
 		public static List<VirtualCurrency> Currencies;
-		public static List<VirtualCurrencyPack> CurrencyPacks;
-		public static List<VirtualGood> Goods;
-		public static List<VirtualCategory> Categories;
 	}
 }

@@ -18,5 +18,11 @@ namespace Soomla.Store
 		{
 			balances[itemId] = GetItemBalance(itemId) + amount;
 		}
+
+		// Empties every balance.
+		public static void Clear()
+		{
+			balances.Clear();
+		}
 	}
 }

@@ -6,7 +6,10 @@ namespace Soomla.Store
 	public class VirtualItem
 	{
 		public string ItemId;
-		public VirtualItem(string itemId) { ItemId = itemId; }
+		public VirtualItem(string itemId)
+		{
+			ItemId = itemId;
+		}
 	}
 
 	public class VirtualCurrency : VirtualItem
@@ -27,7 +30,7 @@ namespace Soomla.Store
 
 	public class EquippableVG : VirtualGood
 	{
-		public enum EquippingModel { LOCAL, CATEGORY, GLOBAL }
+		public enum EquippingModel { LOCAL }
 		public EquippableVG(EquippingModel model, string name, string description, string itemId,
 			PurchaseType purchaseType) : base(itemId) { }
 	}

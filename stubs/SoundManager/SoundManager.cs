@@ -13,7 +13,11 @@ public static class SoundManager
 	public static void CreateSFXGroup(string group) => groups[group] = new List<AudioClip>();
 	public static bool ClipNameIsValid(string clipName) => clips.ContainsKey(clipName);
 	public static AudioClip Load(string clipName, string path) => new AudioClip { name = clipName };
-	public static void SaveSFX(AudioClip clip, string group) { clips[clip.name] = clip; groups[group].Add(clip); }
+	public static void SaveSFX(AudioClip clip, string group)
+	{
+		clips[clip.name] = clip;
+		groups[group].Add(clip);
+	}
 
 	// One connection (its music) per level name.
 	public static SoundConnection GetSoundConnectionForThisLevel(string level) => connections.Find(c => c.level == level);
@@ -27,5 +31,11 @@ public static class SoundManager
 	public static void PlaySFX(string clipName) => Debug.Log("SFX " + clipName);
 
 	// Empties everything and resets the volumes.
-	public static void Clear() { groups.Clear(); clips.Clear(); connections.Clear(); music = sfx = 1f; }
+	public static void Clear()
+	{
+		groups.Clear();
+		clips.Clear();
+		connections.Clear();
+		music = sfx = 1f;
+	}
 }

@@ -33,7 +33,10 @@ namespace UnityEngine
 		public static int StringToHash(string name)
 		{
 			uint h = 2166136261;
-			foreach (char c in name) h = (h ^ c) * 16777619;
+			foreach (char c in name)
+			{
+				h = (h ^ c) * 16777619;
+			}
 			return (int)h;
 		}
 
@@ -42,39 +45,61 @@ namespace UnityEngine
 		public bool GetBool(string name) => GetBool(StringToHash(name));
 		public bool GetBool(int id) => GetFloat(id) != 0f || triggers.Contains(id);
 		public void SetFloat(int id, float value) => values[id] = value;
-		public float GetFloat(int id) { float v; values.TryGetValue(id, out v); return v; }
+		public float GetFloat(int id)
+		{
+			float v;
+			values.TryGetValue(id, out v);
+			return v;
+		}
 		public void SetInteger(int id, int value) => SetFloat(id, value);
 		public int GetInteger(int id) => (int)GetFloat(id);
 		public void SetTrigger(string name) => triggers.Add(StringToHash(name));
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
-			if (!Ready()) return default;
+			if (!Ready())
+			{
+				return default;
+			}
 			AnimatorStateDef s = states[current];
 			int h = StringToHash(s.name);
 			return new AnimatorStateInfo { name = s.name, shortNameHash = h, normalizedTime = s.length > 0f ? time / s.length : 0f };
 		}
 
-		public void Play(int stateNameHash, int layer = -1, float normalizedTime = float.NegativeInfinity)
+		public void Play(int stateNameHash, int layer, float normalizedTime)
 		{
 			for (int i = 0; i < states.Count; i++)
+			{
 				if (StringToHash(states[i].name) == stateNameHash)
+				{
 					Enter(i, normalizedTime > 0f ? normalizedTime * states[i].length : 0f);
+				}
+			}
 		}
 
 		internal void Tick()
 		{
-			if (!Ready()) return;
+			if (!Ready())
+			{
+				return;
+			}
 			AnimatorStateDef s = states[current];
 			time += Time.deltaTime;
 			if (s.length > 0f ? time >= s.length - 1e-4f : triggers.Count > 0)
 			{
-				if (s.length <= 0f) triggers.Clear();
+				if (s.length <= 0f)
+				{
+					triggers.Clear();
+				}
 				for (int n = 1; n <= states.Count; n++)
 				{
 					int i = (current + n) % states.Count;
 					string b = states[i].needsBool;
-					if (string.IsNullOrEmpty(b) || GetBool(b)) { Enter(i, 0f); break; }
+					if (string.IsNullOrEmpty(b) || GetBool(b))
+					{
+						Enter(i, 0f);
+						break;
+					}
 				}
 			}
 		}
@@ -90,7 +115,10 @@ namespace UnityEngine
 		// The first state plays when first needed.
 		bool Ready()
 		{
-			if (current < 0 && states.Count > 0) Enter(0, 0f);
+			if (current < 0 && states.Count > 0)
+			{
+				Enter(0, 0f);
+			}
 			return current >= 0;
 		}
 
@@ -98,7 +126,10 @@ namespace UnityEngine
 		{
 			current = index;
 			time = at;
-			if (at <= 0f && !string.IsNullOrEmpty(states[index].onEnter)) gameObject.SendMessage(states[index].onEnter);
+			if (at <= 0f && !string.IsNullOrEmpty(states[index].onEnter))
+			{
+				gameObject.SendMessage(states[index].onEnter);
+			}
 		}
 	}
 

@@ -4,8 +4,14 @@ using System;
 namespace UnityEngine
 {
 	public sealed class SerializeField : Attribute { }
-	public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
+	public sealed class RangeAttribute : Attribute
+	{
+		public RangeAttribute(float min, float max) { }
+	}
 
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-	public sealed class RequireComponent : Attribute { public RequireComponent(Type requiredComponent) { } }
+	public sealed class RequireComponent : Attribute
+	{
+		public RequireComponent(Type requiredComponent) { }
+	}
 }

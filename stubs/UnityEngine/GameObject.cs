@@ -13,7 +13,7 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public Transform transform { get; private set; }
 
-		public GameObject(string name = "New Game Object") : this(name, true) { }
+		public GameObject(string name) : this(name, true) { }
 
 		// Off the scene: prefabs and copies under construction.
 		internal GameObject(string name, bool inScene)
@@ -22,7 +22,10 @@ namespace UnityEngine
 			this.inScene = inScene;
 			transform = new Transform { gameObject = this };
 			components.Add(transform);
-			if (inScene) Host.roots.Add(this);
+			if (inScene)
+			{
+				Host.roots.Add(this);
+			}
 		}
 
 		public GameObject gameObject => this;
@@ -31,7 +34,10 @@ namespace UnityEngine
 
 		public void SetActive(bool value)
 		{
-			if (active == value) return;
+			if (active == value)
+			{
+				return;
+			}
 			active = value;
 			Refresh();
 		}
@@ -40,9 +46,20 @@ namespace UnityEngine
 		internal void Refresh()
 		{
 			foreach (Component c in components.ToArray())
-				if (c is MonoBehaviour m) Host.Sync(m);
-				else if (c is Animator a && !activeInHierarchy) a.Rewind();
-			foreach (Transform c in transform.children.ToArray()) c.gameObject.Refresh();
+			{
+				if (c is MonoBehaviour m)
+				{
+					Host.Sync(m);
+				}
+				else if (c is Animator a && !activeInHierarchy)
+				{
+					a.Rewind();
+				}
+			}
+			foreach (Transform c in transform.children.ToArray())
+			{
+				c.gameObject.Refresh();
+			}
 		}
 
 		public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
@@ -54,10 +71,15 @@ namespace UnityEngine
 		public T GetComponentInChildren<T>() => (T)(object)GetComponentInChildren(typeof(T));
 		public Component GetComponentInChildren(Type type)
 		{
-			if (!activeInHierarchy) return null;
+			if (!activeInHierarchy)
+			{
+				return null;
+			}
 			Component c = GetComponent(type);
 			for (int i = 0; c == null && i < transform.children.Count; i++)
+			{
 				c = transform.children[i].gameObject.GetComponentInChildren(type);
+			}
 			return c;
 		}
 
@@ -72,10 +94,21 @@ namespace UnityEngine
 
 		internal void Collect(Type type, bool includeInactive, List<Component> list)
 		{
-			if (!includeInactive && !activeInHierarchy) return;
+			if (!includeInactive && !activeInHierarchy)
+			{
+				return;
+			}
 			foreach (Component c in components)
-				if (type.IsInstanceOfType(c)) list.Add(c);
-			foreach (Transform c in transform.children) c.gameObject.Collect(type, includeInactive, list);
+			{
+				if (type.IsInstanceOfType(c))
+				{
+					list.Add(c);
+				}
+			}
+			foreach (Transform c in transform.children)
+			{
+				c.gameObject.Collect(type, includeInactive, list);
+			}
 		}
 
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
@@ -84,19 +117,28 @@ namespace UnityEngine
 			var c = (Component)Activator.CreateInstance(type, true);
 			c.gameObject = this;
 			components.Add(c);
-			if (c is MonoBehaviour m) Host.Sync(m);
+			if (c is MonoBehaviour m)
+			{
+				Host.Sync(m);
+			}
 			return c;
 		}
 
 		public void SendMessage(string methodName, object value = null)
 		{
-			foreach (Component c in components.ToArray()) Host.Call(c, methodName, value);
+			foreach (Component c in components.ToArray())
+			{
+				Host.Call(c, methodName, value);
+			}
 		}
 
 		public static GameObject Find(string name)
 		{
 			var list = new List<Component>();
-			foreach (GameObject g in Host.Roots()) g.Collect(typeof(Transform), false, list);
+			foreach (GameObject g in Host.Roots())
+			{
+				g.Collect(typeof(Transform), false, list);
+			}
 			return list.Find(t => t.name == name)?.gameObject;
 		}
 	}

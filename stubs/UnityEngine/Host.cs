@@ -23,26 +23,59 @@ namespace UnityEngine
 		{
 			frame++;
 			Time.deltaTime = dt;
-			Time.time += dt;
 			var all = new List<Component>();
-			foreach (GameObject g in Roots()) g.Collect(typeof(MonoBehaviour), false, all);
+			foreach (GameObject g in Roots())
+			{
+				g.Collect(typeof(MonoBehaviour), false, all);
+			}
 			foreach (MonoBehaviour m in all)
-				if (!m.started && m.awoken && m.isActiveAndEnabled) { m.started = true; Call(m, "Start"); }
+			{
+				if (!m.started && m.awoken && m.isActiveAndEnabled)
+				{
+					m.started = true;
+					Call(m, "Start");
+				}
+			}
 			foreach (MonoBehaviour m in all)
-				if (m.started && m.isActiveAndEnabled) Call(m, "Update");
+			{
+				if (m.started && m.isActiveAndEnabled)
+				{
+					Call(m, "Update");
+				}
+			}
 			foreach (Coroutine r in routines.ToArray())
-				if (r.frame != frame && !r.done) { r.frame = frame; r.Step(); }
+			{
+				if (r.frame != frame && !r.done)
+				{
+					r.frame = frame;
+					r.Step();
+				}
+			}
 			routines.RemoveAll(r => r.done);
 			all.Clear();
-			foreach (GameObject g in Roots()) g.Collect(typeof(Animator), false, all);
+			foreach (GameObject g in Roots())
+			{
+				g.Collect(typeof(Animator), false, all);
+			}
 			foreach (Animator a in all)
-				if (a.enabled) a.Tick();
+			{
+				if (a.enabled)
+				{
+					a.Tick();
+				}
+			}
 			while (doomed.Count > 0)
 			{
 				Object o = doomed[0];
 				doomed.RemoveAt(0);
-				if (o is GameObject g) g.transform.Detach();
-				else if (o is Component c) c.gameObject.components.Remove(c);
+				if (o is GameObject g)
+				{
+					g.transform.Detach();
+				}
+				else if (o is Component c)
+				{
+					c.gameObject.components.Remove(c);
+				}
 				Mark(o, false);
 			}
 		}
@@ -50,11 +83,14 @@ namespace UnityEngine
 		// Empties the scene (its objects read as destroyed) and resets time and random.
 		public static void Clear()
 		{
-			foreach (GameObject g in roots) Mark(g, true);
+			foreach (GameObject g in roots)
+			{
+				Mark(g, true);
+			}
 			roots.Clear();
 			routines.Clear();
 			doomed.Clear();
-			Time.time = Time.deltaTime = 0f;
+			Time.deltaTime = 0f;
 			Random.InitState(0);
 			Resources.cache.Clear();
 		}
@@ -63,20 +99,43 @@ namespace UnityEngine
 		static void Mark(Object o, bool quiet)
 		{
 			o.destroyed = true;
-			if (o is MonoBehaviour m && !quiet) Sync(m);
-			if (!(o is GameObject g)) return;
-			foreach (Component c in g.components.ToArray()) Mark(c, quiet);
-			foreach (Transform t in g.transform.children.ToArray()) Mark(t.gameObject, quiet);
+			if (o is MonoBehaviour m && !quiet)
+			{
+				Sync(m);
+			}
+			if (!(o is GameObject g))
+			{
+				return;
+			}
+			foreach (Component c in g.components.ToArray())
+			{
+				Mark(c, quiet);
+			}
+			foreach (Transform t in g.transform.children.ToArray())
+			{
+				Mark(t.gameObject, quiet);
+			}
 		}
 
 		// Awake on first activation, OnEnable/OnDisable on changes; coroutines stop when inactive.
 		internal static void Sync(MonoBehaviour m)
 		{
 			GameObject g = m.gameObject;
-			if (!m.awoken && !m.destroyed && g.inScene && g.activeInHierarchy) { m.awoken = true; Call(m, "Awake"); }
+			if (!m.awoken && !m.destroyed && g.inScene && g.activeInHierarchy)
+			{
+				m.awoken = true;
+				Call(m, "Awake");
+			}
 			bool act = !m.destroyed && g.inScene && g.activeInHierarchy, on = act && m.awoken && m.enabled;
-			if (on != m.live) { m.live = on; Call(m, on ? "OnEnable" : "OnDisable"); }
-			if (!act) m.StopAllCoroutines();
+			if (on != m.live)
+			{
+				m.live = on;
+				Call(m, on ? "OnEnable" : "OnDisable");
+			}
+			if (!act)
+			{
+				m.StopAllCoroutines();
+			}
 		}
 
 		// Calls a method by name (private too, most derived first), converting a string argument.
@@ -85,17 +144,37 @@ namespace UnityEngine
 			MethodInfo mi;
 			Type type = c.GetType();
 			if (!methods.TryGetValue((type, name), out mi))
+			{
 				for (Type k = type; k != null && mi == null; k = k.BaseType)
+				{
 					foreach (MethodInfo i in k.GetMethods(All))
-						if (i.Name == name && i.GetParameters().Length <= 1) mi = i;
+					{
+						if (i.Name == name && i.GetParameters().Length <= 1)
+						{
+							mi = i;
+						}
+					}
+				}
+			}
 			methods[(type, name)] = mi;
-			if (mi == null) return;
+			if (mi == null)
+			{
+				return;
+			}
 			ParameterInfo[] ps = mi.GetParameters();
 			Type t = ps.Length == 1 ? ps[0].ParameterType : null;
-			if (t == null) arg = null;
-			else if (arg == null) arg = t.IsValueType ? Activator.CreateInstance(t) : null;
+			if (t == null)
+			{
+				arg = null;
+			}
+			else if (arg == null)
+			{
+				arg = t.IsValueType ? Activator.CreateInstance(t) : null;
+			}
 			else if (!t.IsInstanceOfType(arg))
+			{
 				arg = t.IsEnum ? Enum.Parse(t, arg.ToString(), true) : Convert.ChangeType(arg, t, System.Globalization.CultureInfo.InvariantCulture);
+			}
 			mi.Invoke(c, BindingFlags.DoNotWrapExceptions, null, t == null ? null : new[] { arg }, null);
 		}
 	}
@@ -103,7 +182,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get; internal set; }
-		public static float time { get; internal set; }
 	}
 
 	public static class Application

@@ -32,7 +32,7 @@ namespace UnityEngine
 
 	public struct LayerMask
 	{
-		static readonly string[] names = { "Default", "", "", "", "", "UI", "", "", "Enemy", "Base", "Onigashima", "Bonus", "LevelUp", "Texture" };
+		static readonly string[] names = { "Default", "", "", "", "", "", "", "", "Enemy", "Base", "Onigashima", "Bonus", "LevelUp", "Texture" };
 		public static int NameToLayer(string layerName) => string.IsNullOrEmpty(layerName) ? -1 : Array.IndexOf(names, layerName);
 	}
 }

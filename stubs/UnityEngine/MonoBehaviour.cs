@@ -19,7 +19,12 @@ namespace UnityEngine
 		public void StopAllCoroutines()
 		{
 			foreach (Coroutine c in Host.routines)
-				if (c.owner == this) c.done = true;
+			{
+				if (c.owner == this)
+				{
+					c.done = true;
+				}
+			}
 		}
 	}
 
@@ -35,12 +40,23 @@ namespace UnityEngine
 		// Runs to the next yield that waits.
 		internal void Step()
 		{
-			if (wait > 1e-4f && (wait -= Time.deltaTime) > 1e-4f || waitFor != null && !waitFor.done) return;
+			if (wait > 1e-4f && (wait -= Time.deltaTime) > 1e-4f || waitFor != null && !waitFor.done)
+			{
+				return;
+			}
 			while (!done && stack.Count > 0)
 			{
 				IEnumerator e = stack[stack.Count - 1];
-				if (!e.MoveNext()) { stack.RemoveAt(stack.Count - 1); continue; }
-				if (e.Current is IEnumerator n) { stack.Add(n); continue; }
+				if (!e.MoveNext())
+				{
+					stack.RemoveAt(stack.Count - 1);
+					continue;
+				}
+				if (e.Current is IEnumerator n)
+				{
+					stack.Add(n);
+					continue;
+				}
 				wait = (e.Current as WaitForSeconds)?.seconds ?? 0f;
 				waitFor = e.Current as Coroutine;
 				return;

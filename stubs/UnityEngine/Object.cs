@@ -22,9 +22,12 @@ namespace UnityEngine
 		public static implicit operator bool(Object o) => o != null;
 
 		// Takes effect at the end of the frame.
-		public static void Destroy(Object obj, float t = 0f)
+		public static void Destroy(Object obj)
 		{
-			if (obj) Host.doomed.Add(obj);
+			if (obj)
+			{
+				Host.doomed.Add(obj);
+			}
 		}
 
 		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
@@ -32,7 +35,12 @@ namespace UnityEngine
 		public static Object FindObjectOfType(Type type)
 		{
 			foreach (GameObject g in Host.Roots())
-				if (g.GetComponentInChildren(type) is Component c) return c;
+			{
+				if (g.GetComponentInChildren(type) is Component c)
+				{
+					return c;
+				}
+			}
 			return null;
 		}
 
@@ -51,8 +59,16 @@ namespace UnityEngine
 			var map = new Dictionary<Object, Object>();
 			GameObject copy = Clone(src, null, map);
 			foreach (var pair in map)
-				if (pair.Value is GameObject g) g.inScene = true;
-				else if (!(pair.Key is Transform)) CopyFields(pair.Key, pair.Value, map);
+			{
+				if (pair.Value is GameObject g)
+				{
+					g.inScene = true;
+				}
+				else if (!(pair.Key is Transform))
+				{
+					CopyFields(pair.Key, pair.Value, map);
+				}
+			}
 			copy.name = src.name + "(Clone)";
 			Host.roots.Add(copy);
 			copy.Refresh();
@@ -69,30 +85,55 @@ namespace UnityEngine
 			g.transform.localPosition = src.transform.localPosition;
 			g.transform.localScale = src.transform.localScale;
 			g.transform.rotation = src.transform.rotation;
-			if (parent != null) g.transform.SetParent(parent, false);
+			if (parent != null)
+			{
+				g.transform.SetParent(parent, false);
+			}
 			foreach (Component c in src.components)
-				if (!(c is Transform)) map[c] = g.AddComponent(c.GetType());
-			foreach (Transform child in src.transform.children) Clone(child.gameObject, g.transform, map);
+			{
+				if (!(c is Transform))
+				{
+					map[c] = g.AddComponent(c.GetType());
+				}
+			}
+			foreach (Transform child in src.transform.children)
+			{
+				Clone(child.gameObject, g.transform, map);
+			}
 			return g;
 		}
 
 		static void CopyFields(Object from, Object to, Dictionary<Object, Object> map)
 		{
 			for (Type k = from.GetType(); k != typeof(Component); k = k.BaseType)
+			{
 				foreach (FieldInfo f in k.GetFields(Host.All))
 				{
-					if (f.IsInitOnly) continue;
+					if (f.IsInitOnly)
+					{
+						continue;
+					}
 					object v = f.GetValue(from);
-					if (v is Events.UnityEventBase) v = Activator.CreateInstance(v.GetType());
+					if (v is Events.UnityEventBase)
+					{
+						v = Activator.CreateInstance(v.GetType());
+					}
 					else if (v is IList l && (v is Array || v.GetType().IsGenericType))
 					{
 						IList n = v is Array a ? (IList)a.Clone() : (IList)Activator.CreateInstance(v.GetType(), l);
-						for (int i = 0; i < n.Count; i++) n[i] = Remap(n[i], map);
+						for (int i = 0; i < n.Count; i++)
+						{
+							n[i] = Remap(n[i], map);
+						}
 						v = n;
 					}
-					else v = Remap(v, map);
+					else
+					{
+						v = Remap(v, map);
+					}
 					f.SetValue(to, v);
 				}
+			}
 		}
 
 		static object Remap(object v, Dictionary<Object, Object> map) => v is Object o && map.TryGetValue(o, out Object m) ? m : v;

@@ -9,18 +9,18 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
 	}
 
 	public static class Physics
 	{
 		// The nearest active, enabled collider whose centre is within its radius of the ray.
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity)
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
 		{
 			hitInfo = default;
 			Vector3 d = direction / (float)System.Math.Sqrt(Dot(direction, direction));
 			float best = float.PositiveInfinity;
 			foreach (GameObject g in Host.roots)
+			{
 				foreach (Collider c in g.GetComponentsInChildren<Collider>())
 				{
 					float t = Mathf.Clamp(Dot(c.transform.position - origin, d), 0f, maxDistance);
@@ -29,9 +29,9 @@ namespace UnityEngine
 					{
 						best = t;
 						hitInfo.collider = c;
-						hitInfo.point = origin + d * t;
 					}
 				}
+			}
 			return hitInfo.collider != null;
 		}
 

@@ -13,7 +13,12 @@ namespace UnityEngine
 		public void EnableKeyword(string keyword) => keywords.Add(keyword);
 		public bool IsKeywordEnabled(string keyword) => keywords.Contains(keyword);
 		public void SetColor(string name, Color color) => colors[name] = color;
-		public Color GetColor(string name) { Color c; colors.TryGetValue(name, out c); return c; }
+		public Color GetColor(string name)
+		{
+			Color c;
+			colors.TryGetValue(name, out c);
+			return c;
+		}
 	}
 
 	public class MeshRenderer : Component

@@ -20,7 +20,10 @@ namespace UnityEngine
 		{
 			Object o;
 			string file = Path.Combine(Root, path + ".json");
-			if (cache.TryGetValue(path, out o) || !File.Exists(file)) return o;
+			if (cache.TryGetValue(path, out o) || !File.Exists(file))
+			{
+				return o;
+			}
 			JsonNode json = JsonNode.Parse(File.ReadAllText(file));
 			Type type = FindType(json);
 			o = type == typeof(GameObject) ? Build(json, null) : (Object)json.Deserialize(type, options);
@@ -54,7 +57,10 @@ namespace UnityEngine
 			};
 			g.transform.localPosition = json["localPosition"]?.Deserialize<Vector3>(options) ?? Vector3.zero;
 			g.transform.localScale = json["localScale"]?.Deserialize<Vector3>(options) ?? Vector3.one;
-			if (parent) g.transform.SetParent(parent, false);
+			if (parent)
+			{
+				g.transform.SetParent(parent, false);
+			}
 			foreach (JsonNode c in json["components"]?.AsArray() ?? new JsonArray())
 			{
 				Type type = FindType(c);
@@ -63,18 +69,31 @@ namespace UnityEngine
 				{
 					FieldInfo f = null;
 					for (Type k = type; f == null && k != null; k = k.BaseType)
+					{
 						f = k.GetField(pair.Key, Host.All);
-					if (f != null) f.SetValue(comp, pair.Value.Deserialize(f.FieldType, options));
+					}
+					if (f != null)
+					{
+						f.SetValue(comp, pair.Value.Deserialize(f.FieldType, options));
+					}
 				}
 			}
-			foreach (JsonNode c in json["children"]?.AsArray() ?? new JsonArray()) Build(c, g.transform);
+			foreach (JsonNode c in json["children"]?.AsArray() ?? new JsonArray())
+			{
+				Build(c, g.transform);
+			}
 			return g;
 		}
 
 		static Type FindType(JsonNode json)
 		{
 			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
-				if (a.GetType((string)json["type"]) is Type t) return t;
+			{
+				if (a.GetType((string)json["type"]) is Type t)
+				{
+					return t;
+				}
+			}
 			return null;
 		}
 	}

@@ -18,7 +18,7 @@ namespace UnityEngine
 			set => localPosition = p == null ? value : value - p.position;
 		}
 
-		public Transform parent { get => p; set => SetParent(value); }
+		public Transform parent => p;
 		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
 
@@ -28,22 +28,44 @@ namespace UnityEngine
 			Detach();
 			p = parent;
 			Attach();
-			if (worldPositionStays) position = world;
-			if (gameObject.inScene) gameObject.Refresh();
+			if (worldPositionStays)
+			{
+				position = world;
+			}
+			if (gameObject.inScene)
+			{
+				gameObject.Refresh();
+			}
 		}
 
 		internal void Detach()
 		{
-			if (p) p.children.Remove(this);
-			else Host.roots.Remove(gameObject);
+			if (p)
+			{
+				p.children.Remove(this);
+			}
+			else
+			{
+				Host.roots.Remove(gameObject);
+			}
 		}
 
 		void Attach()
 		{
-			if (p) p.children.Add(this);
-			else if (gameObject.inScene) Host.roots.Add(gameObject);
+			if (p)
+			{
+				p.children.Add(this);
+			}
+			else if (gameObject.inScene)
+			{
+				Host.roots.Add(gameObject);
+			}
 		}
 
-		public void SetAsLastSibling() { Detach(); Attach(); }
+		public void SetAsLastSibling()
+		{
+			Detach();
+			Attach();
+		}
 	}
 }

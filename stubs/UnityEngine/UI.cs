@@ -5,9 +5,7 @@ namespace UnityEngine.UI
 {
 	public class Button : MonoBehaviour
 	{
-		public class ButtonClickedEvent : UnityEvent { }
-
-		public ButtonClickedEvent onClick = new ButtonClickedEvent();
+		public UnityEvent onClick = new UnityEvent();
 		public bool interactable = true;
 	}
 

@@ -10,14 +10,25 @@ public class iTweenPath : MonoBehaviour
 	// The enabled paths.
 	static List<iTweenPath> paths = new List<iTweenPath>();
 
-	void OnEnable() { paths.Add(this); }
-	void OnDisable() { paths.Remove(this); }
+	void OnEnable()
+	{
+		paths.Add(this);
+	}
+	void OnDisable()
+	{
+		paths.Remove(this);
+	}
 
 	// The nodes of the latest enabled path of that name (destroyed ones skipped), or null.
 	public static Vector3[] GetPath(string name)
 	{
 		for (int i = paths.Count - 1; i >= 0; i--)
-			if (paths[i] != null && paths[i].pathName == name) return paths[i].nodes.ToArray();
+		{
+			if (paths[i] != null && paths[i].pathName == name)
+			{
+				return paths[i].nodes.ToArray();
+			}
+		}
 		return null;
 	}
 }
