@@ -260,7 +260,9 @@ public static class MainScene
 		throw new MissingFieldException(target.GetType().Name, name);
 	}
 
-	/// <summary>Sets a serialized field, private ones too, as scene loading does.</summary>
+	/// <summary>
+	/// Sets a serialized field, private ones too, as scene loading does.
+	/// </summary>
 	public static void Set(object target, string name, object value)
 	{
 		Field(target, name).SetValue(target, value);

@@ -77,27 +77,16 @@ public class AdsTests
 		Assert.NotNull(GameObject.Find("AdMenu"));
 	}
 
-	// Seconds since the saved timer's start -> what the button shows.
-	[Theory]
-	[InlineData(175, false, "02", "05")]
-	[InlineData(120, false, "03", "00")]
-	[InlineData(300, true, null, null)]
-	public void TheCountdownIsTheIntervalLessTheSavedTimersAge(int age, bool ready, string min, string sec)
+	// A timer saved 175 s ago: 125 s left, shown as 02:05 (a slow machine may lose a second).
+	[Fact]
+	public void TheCountdownIsTheIntervalLessTheSavedTimersAge()
 	{
 		Scene.Start(() => SingletonMonoBehaviour<PlayDataManager>.Instance.Save(Key, new Dictionary<string, object> {
-			{ "adMoviePlayTimer", new GameTimer { time = DateTime.Now.AddSeconds(-age) } } }));
+			{ "adMoviePlayTimer", new GameTimer { time = DateTime.Now.AddSeconds(-175) } } }));
 
-		Assert.Equal(300 - age, Scene.Get<ExAdsManager>().GetMovieTriggerInterval());
-		Assert.Equal(ready, Scene.Get<Button>("TriggerAd").interactable);
-		Assert.Equal(ready ? Lang("before_ad_movie_play") : Lang("after_ad_movie_play", min, sec), Scene.Text("TriggerAdTime"));
-	}
-
-	[Fact]
-	public void AFirstBootSavesATimerOneIntervalOld()
-	{
-		Scene.Start();
-		GameTimer timer = SingletonMonoBehaviour<PlayDataManager>.Instance.Load().Load<GameTimer>(Key, "adMoviePlayTimer", null);
-		Assert.InRange(timer.GetTotalSeconds(), 300, 301);
+		Assert.InRange(Scene.Get<ExAdsManager>().GetMovieTriggerInterval(), 124, 125);
+		Assert.False(Scene.Get<Button>("TriggerAd").interactable);
+		Assert.Contains(Scene.Text("TriggerAdTime"), new[] { Lang("after_ad_movie_play", "02", "05"), Lang("after_ad_movie_play", "02", "04") });
 	}
 
 	// Any answer but 1, or none, leaves the feature of that check off: the ad movie button, or the

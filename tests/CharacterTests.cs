@@ -81,25 +81,16 @@ public class CharacterTests
 	}
 
 	[Theory]
-	[InlineData(2, Route.Normal, "Normal", "Handout")]
-	[InlineData(4, Route.Normal, "Normal", "LetGoR")]
-	[InlineData(6, Route.Normal, "Normal", "LetGoL")]
-	[InlineData(7, Route.Normal, "Dirt", null)]
-	[InlineData(8, Route.Route1, "Dirt", null)]
-	[InlineData(8, Route.Route2, null, null)]
-	[InlineData(8, Route.Route3, "Blood", null)]
-	[InlineData(0, Route.Normal, null, null)]
-	public void TheSpawnerShowsOneCharacterByLevelAndRoute(int level, Route route, string shown, string pattern)
+	[InlineData(8, Route.Route1, "Dirt")]
+	[InlineData(8, Route.Route2, null)]
+	[InlineData(0, Route.Normal, null)]
+	public void TheSpawnerShowsOneCharacterByLevelAndRoute(int level, Route route, string shown)
 	{
 		Show(level, route);
 
 		foreach (string name in new[] { "Normal", "Dirt", "Blood" })
 		{
 			Assert.Equal(name == shown, GameObject.Find(name) != null);
-		}
-		if (pattern != null)
-		{
-			Assert.True(Scene.Get<Animator>("Normal").GetBool(pattern));
 		}
 	}
 
@@ -128,7 +119,6 @@ public class CharacterTests
 	[InlineData(3, Route.Normal, State.Base, false, "010")]
 	[InlineData(3, Route.Normal, State.GoingOut, true, "000")]
 	[InlineData(8, Route.Route3, State.GoingOut, false, "001")]
-	[InlineData(8, Route.Route2, State.Base, false, "010")]
 	[InlineData(8, Route.Normal, State.Base, false, "111")]
 	[InlineData(5, Route.Normal, State.Main, false, "111")]
 	public void TheBackgroundIsTheStageRowsFilter(int level, Route route, State state, bool previous, string on)

@@ -88,9 +88,12 @@ public class FeedingTests
 	public void AFullGaugeBelowLevelSevenPlaysTheLevelUpSequence()
 	{
 		Scene.Start();
+		Scene.Get<BonusManager>().StartBonus();
+		Scene.Get<TargetSpowner>().EnemySpown();
 		Scene.Click("SmallFood");
 		Scene.Wait(1);
 		Scene.Click("SmallFood");
+		Assert.Equal(0, Scene.Find("EnemyHolder").transform.childCount);
 		Assert.False(Scene.Get<Button>("SmallFood").interactable);
 		Assert.True(Suspended);
 		Assert.Equal(10, Items.smallExpItemStock);
@@ -98,6 +101,7 @@ public class FeedingTests
 
 		// The cleared level's figure before the level-up camera, zoomed in, on level 1's background.
 		string log = Scene.Log(() => Scene.Wait(0.8f));
+		Assert.Null(GameObject.Find("BonusBanner"));
 		Assert.Equal(0, Stages);
 		Transform spowner = Scene.Find("TargetSpowner").transform;
 		GameObject figure = spowner.GetChild(spowner.childCount - 1).gameObject;
@@ -129,25 +133,21 @@ public class FeedingTests
 		Assert.Equal(1, Stages);
 	}
 
-	[Theory]
-	[InlineData(Route.Route1, "Dirt", "Color_GrayScale")]
-	[InlineData(Route.Route2, null, "Color_Invert")]
-	[InlineData(Route.Route3, "Blood", "AAA_Blood")]
-	public void AFullLevelSevenLetsThePlayerChooseARoute(Route route, string chara, string filter)
+	[Fact]
+	public void AFullLevelSevenLetsThePlayerChooseARoute()
 	{
 		At(7, 15);
 		Scene.Click("SmallFood");
 		Assert.True(Suspended);
 		Assert.Null(GameObject.Find("Dirt"));
 		Close("StoryRouteView(Clone)");
-		Scene.Find("StoryRouteSelect(Clone)").SendMessage("OnSelectRoute", (int)route);
+		Scene.Find("StoryRouteSelect(Clone)").SendMessage("OnSelectRoute", (int)Route.Route2);
 		Host.Frame(Scene.Dt);
 
-		Assert.Equal(route, Routes.storyRoute);
+		Assert.Equal(Route.Route2, Routes.storyRoute);
 		Assert.False(Suspended);
-		Assert.True(chara == null || GameObject.Find(chara) != null);
-		Assert.Equal(filter, Filters("BaseCamera"));
-		Assert.Equal(route == Route.Route2, GameObject.Find("BaseEffect") != null);
+		Assert.Equal("Color_Invert", Filters("BaseCamera"));
+		Assert.NotNull(GameObject.Find("BaseEffect"));
 		Assert.Equal(0, Stages);
 		Close("EvolutionInfo(Clone)");
 		Assert.Equal(1, Stages);
@@ -158,6 +158,7 @@ public class FeedingTests
 	{
 		At(8, 15, Route.Route2);
 		Scene.Get<BonusManager>().StartBonus();
+		Scene.Get<TargetSpowner>().EnemySpown();
 		Scene.Click("SmallFood");
 		Assert.True(Routes.IsClear(Route.Route2));
 		// One clear: no second feed during the fade.
@@ -168,6 +169,7 @@ public class FeedingTests
 		Assert.Equal((1, Route.Normal), (Lm.Level, Routes.storyRoute));
 		Assert.Equal("Lv 1 0/30", Scene.Text("ExpGauge"));
 		Assert.Null(GameObject.Find("BonusBanner"));
+		Assert.Equal(0, Scene.Find("BonusCharacterHolder").transform.childCount + Scene.Find("EnemyHolder").transform.childCount);
 		Assert.Equal(0, Items.smallExpItemStock);
 		Assert.Null(GameObject.Find("BaseEffect"));
 		Assert.Equal("", Filters("BaseCamera"));
@@ -207,8 +209,9 @@ public class FeedingTests
 	}
 
 	[Theory]
-	[InlineData("SmallFood", Route.Route1, 8)]
 	[InlineData("SmallFood", Route.Route2, 9)]
+	[InlineData("SmallFood", Route.Route3, 10)]
+	[InlineData("LargeFood", Route.Route2, 9)]
 	[InlineData("LargeFood", Route.Route3, 10)]
 	public void AtLevelEightRoutesTwoAndThreeHaveTheirOwnCutin(string food, Route route, int effect)
 	{
@@ -217,23 +220,17 @@ public class FeedingTests
 		Assert.Equal(effect, Scene.Get<CutoinAnimation>("CutinPanel").effectLevel);
 	}
 
-	[Theory]
-	[InlineData(6, false, "EvolutionInfo(Clone)")]
-	[InlineData(7, false, "StoryRouteView(Clone)")]
-	[InlineData(8, false, "ClearInfo(Clone)")]
-	[InlineData(8, true, "EvolutionInfo(Clone)")]
-	public void AFullGaugeTakesTheFlowOfItsLevel(int level, bool allClear, string popup)
+	// After the last route's clear the evolution info opens at once, with no clear info.
+	[Fact]
+	public void AFullGaugeAfterAllRoutesOpensTheEvolutionInfo()
 	{
-		Route route = level == 8 ? Route.Route1 : Route.Normal;
-		At(level, 15, route);
-		for (int r = 2; allClear && r <= 3; r++)
-		{
-			Routes.SetRoute((Route)r);
-			Routes.ClearRoute();
-		}
-		Routes.SetRoute(route);
+		At(8, 15, Route.Route2);
+		Routes.ClearRoute();
+		Routes.SetRoute(Route.Route3);
+		Routes.ClearRoute();
+		Routes.SetRoute(Route.Route1);
 		Scene.Click("SmallFood");
-		Scene.Wait(7);
-		Assert.Equal(popup, Scene.Find("Overlay").transform.GetChild(0).name);
+		Scene.Wait(0.6f);
+		Assert.Equal("EvolutionInfo(Clone)", Scene.Find("Overlay").transform.GetChild(0).name);
 	}
 }

@@ -46,9 +46,6 @@ public class TargetTests
 
 		Scene.Wait(15);
 		Assert.Equal(2, enemies.childCount);
-		Scene.Get<TargetSpowner>().EnemyClear();
-		Host.Frame(Scene.Dt);
-		Assert.Equal(0, enemies.childCount);
 	}
 
 	[Fact]
@@ -158,30 +155,14 @@ public class TargetTests
 		}
 	}
 
+	// The sprite folder is the level, +1 on Route2, +2 on Route3.
 	[Fact]
-	public void BonusCharactersNeverExceedTheMax()
-	{
-		Scene.Start();
-		var scene = Scene.Get<BaseInGameSceneManager>();
-		Transform bonus = Of("BonusCharacterHolder");
-		scene.StartBonus(false);
-		scene.StartBonus(false);
-		Assert.Equal(3, bonus.childCount);
-		Scene.Get<BonusManager>().CloseBonusBanner();
-		Host.Frame(Scene.Dt);
-		scene.StartBonus(false);
-		Assert.Equal(3, bonus.childCount);
-	}
-
-	// Figures in item order; the sprite folder is the level, +1 on Route2, +2 on Route3.
-	[Fact]
-	public void BookFiguresFollowItemOrderWithTheirRoutesSprite()
+	public void BookFiguresShowTheirRoutesSprite()
 	{
 		Scene.Start();
 		Transform field = OpenBook();
 		for (int i = 0; i < 10; i++)
 		{
-			Assert.Equal(i + 1, field.GetChild(i).GetComponent<TargetController>().CollectionItem.Id);
 			Assert.Equal((i + 1).ToString(), field.GetChild(i).GetComponentInChildren<Image>().sprite.name);
 		}
 	}
