@@ -118,29 +118,29 @@ public class TargetTests
 		Assert.Equal(0, field.childCount);
 	}
 
-	// Each panel lines up the book's figures while it is open.
+	// While the panel is open the book's figures stand, and the texture camera is on figure x / -10.
+	static void FiguresUntilClosed(string panel, float x)
+	{
+		Assert.Equal(new Vector3(x, 1.5f, -5), TextureCamera());
+		Assert.Equal(10, Of("CollectionField").childCount);
+		Scene.Find(panel).SendMessage("Close");
+		Host.Frame(Scene.Dt);
+		Assert.Equal(0, Of("CollectionField").childCount);
+	}
+
 	[Fact]
 	public void EvolutionInfoAndSharePanelShowTheCurrentFigure()
 	{
 		Scene.Start();
-		Transform field = Of("CollectionField");
 		At(8, Route.Route2);
 		Scene.Find("InGameSceneManager").SendMessage("OpenEvolutionInfomation");
 		Host.Frame(Scene.Dt);
-		Assert.Equal(new Vector3(-80, 1.5f, -5), TextureCamera());
-		Assert.Equal(10, field.childCount);
-		Scene.Find("EvolutionInfo(Clone)").SendMessage("Close");
-		Host.Frame(Scene.Dt);
-		Assert.Equal(0, field.childCount);
+		FiguresUntilClosed("EvolutionInfo(Clone)", -80);
 
 		At(8, Route.Route3);
 		Scene.Click("SubMenuButton");
 		Scene.Click("ShareButton");
-		Assert.Equal(new Vector3(-90, 1.5f, -5), TextureCamera());
-		Assert.Equal(10, field.childCount);
-		Scene.Find("SharePanel(Clone)").SendMessage("Close");
-		Host.Frame(Scene.Dt);
-		Assert.Equal(0, field.childCount);
+		FiguresUntilClosed("SharePanel(Clone)", -90);
 	}
 
 	[Fact]
