@@ -1,11 +1,9 @@
+// Stand-in for the analytics service: a hit is logged, not sent.
 using UnityEngine;
 using jp.co.Fentatro.CQCommon.Common;
 
 namespace jp.co.Fentatro.CQCommon.Analytics
 {
-	/// <summary>
-	/// Stand-in for the analytics service: a hit is logged, not sent.
-	/// </summary>
 	public class CGoogleAnalytics : SingletonMonoBehaviour<CGoogleAnalytics>
 	{
 		public void Tracking(string category, string action, string label, int value)
