@@ -153,7 +153,13 @@ public class CharacterTests
 	public void TheBrazierShowsTheExpAndTheLightBlinks()
 	{
 		Scene.Start(() => SingletonMonoBehaviour<GameLevelManager>.Instance.AddExp(15));
-		Assert.Equal(0.5f, Scene.Find("Brazier").GetComponentInChildren<ParticleScaler>().Scale);
+		BrazierController brazier = Scene.Get<BrazierController>("Brazier");
+		Assert.Equal(0.5f, brazier.GetComponentInChildren<ParticleScaler>().Scale);
+		// Its own soul hides and shows again.
+		brazier.DisEnabled();
+		Assert.Null(brazier.GetComponentInChildren<ParticleScaler>());
+		brazier.Enabled();
+		Assert.NotNull(brazier.GetComponentInChildren<ParticleScaler>());
 
 		// Interval 2 s: yellow at 0.5 s, black at 1.5 s.
 		Material[] materials = Scene.Get<MeshRenderer>("BlinkLight").materials;

@@ -47,11 +47,11 @@ namespace jp.co.Fentatro.CQHandG.Game
         
         public void DisEnabled()
         {
-            soulContainer.SetActive(false);
+            _obj.SetActive(false);
         }
         public void Enabled()
         {
-            soulContainer.SetActive(true);
+            _obj.SetActive(true);
         }
     }
 }
