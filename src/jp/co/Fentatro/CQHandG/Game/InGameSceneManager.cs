@@ -360,7 +360,7 @@ namespace jp.co.Fentatro.CQHandG.Game
 			int level = SingletonMonoBehaviour<GameLevelManager>.Instance.Level;
 			StoryRouteManager.Route route = SingletonMonoBehaviour<StoryRouteManager>.Instance.storyRoute;
 			BaseStageItem	stage_item = SingletonMonoBehaviour<MasterDataManager>.Instance.StageMaster.Get(level, route);
-			targetSpowner.StageSpown(stage_item);
+			stage = targetSpowner.StageSpown(stage_item);
 			((ExTargetSpowner)targetSpowner).DestroyStageOdekake();
 			((ExTargetSpowner)targetSpowner).DestroyStageBonus();
 			((ExTargetSpowner)targetSpowner).StageOdekakeSpown(stage_item);
