@@ -25,7 +25,6 @@ namespace jp.co.Fentatro.CQHandG.Game
                     }
                     if (!SoundManager.ClipNameIsValid(data.clipname))
                     {
-                        AudioClip clip = SoundManager.Load(data.clipname, data.path);
                         SoundManager.SaveSFX(SoundManager.Load(data.clipname, data.path), data.group);
                     }
                     SingletonMonoBehaviour<AudioManager>.Instance.AddSFX(data.id, data.clipname);

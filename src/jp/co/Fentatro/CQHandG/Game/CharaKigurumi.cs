@@ -86,8 +86,6 @@ namespace jp.co.Fentatro.CQHandG.Game
 							this.m_fTimer = 0;
 							//次回のTriggerを発動するまでの時刻
                             this.m_fTargetTimer = WALKING_TIME_BASE + UnityEngine.Random.Range(0f, WALKING_TIME_RANGE);
-							//新しいステートになった時の処理
-							AnimatorStateInfo info = this.animator.GetCurrentAnimatorStateInfo(0);
 							//移動開始
 							path_control.bMove = true;
 						}

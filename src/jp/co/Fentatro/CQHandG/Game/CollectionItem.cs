@@ -24,8 +24,7 @@ namespace jp.co.Fentatro.CQHandG.Game
             this.id = item.Id;
             this.level = item.Level;
             // Route is an int in the data row; a number with no Route member is kept as it is.
-            StoryRouteManager.Route storyRoute = (StoryRouteManager.Route)item.Route;
-            this.route = storyRoute;
+            this.route = (StoryRouteManager.Route)item.Route;
             this.resourcePath = item.ResourcePath;
             this.name = item.Name;
             this.beforeStory = item.BeforeStory;

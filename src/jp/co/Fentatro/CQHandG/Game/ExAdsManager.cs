@@ -54,7 +54,6 @@ namespace jp.co.Fentatro.CQHandG.Game {
 
 		public override void SaveData() {
 			base.SaveData();
-			string key = this.GetType().FullName;
 
 			var dict = new Dictionary<string, object>() {
 				{ "adMoviePlayTimer",	adMoviePlayTimer },

@@ -76,12 +76,7 @@ namespace jp.co.Fentatro.CQHandG.Game {
 
 			BaseCollectionItem nextEnemy = SingletonMonoBehaviour<CollectItemManager>.Instance.GetSpownableEnemy();
 
-			Vector3 spownPosition;
 			Vector3 targetPosition;
-
-			var tmp = enemySpownPositionHolder.transform.position;
-			// spownPosition is computed but the enemy is placed at targetPosition instead.
-			spownPosition = new Vector3 (tmp.x, enemySpownPositionHolder.transform.position.y+300, enemySpownPositionHolder.transform.position.z);
 			targetPosition = GetSpownPosition(enemySpownPositions);
 			// The argument order sets useNavMesh, worldPositionStay and isOdekake to true, and
 			// isCollected to false.

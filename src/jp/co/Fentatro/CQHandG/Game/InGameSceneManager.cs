@@ -169,7 +169,6 @@ namespace jp.co.Fentatro.CQHandG.Game
 
 			// カメラ戻す
 			SingletonMonoBehaviour<CameraChanger>.Instance.MoveLvUpStageToMainStage();
-			levelupCamera =  SingletonMonoBehaviour<CameraChanger>.Instance.getCurrentCamera();
 
 			targetSpowner.CharacterActive();
 			ChangeBackground();
