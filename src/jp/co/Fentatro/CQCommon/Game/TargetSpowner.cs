@@ -52,7 +52,7 @@ namespace jp.co.Fentatro.CQCommon.Game
 		public GameObject Spown(BaseStageItem item, GameObject holder, Vector3 position, bool worldPositionStays)
 		{
 			GameObject prefab = item.LoadModel();
-			GameObject clone = (GameObject)Instantiate(prefab, position, prefab.transform.rotation);
+			GameObject clone = Instantiate(prefab, position, prefab.transform.rotation);
 			clone.transform.SetParent(holder.transform, worldPositionStays);
 			return clone;
 		}

@@ -24,14 +24,14 @@ namespace jp.co.Fentatro.CQHandG.Game
             // 0 and avoid dividing by zero.
             if (currentExp > 0 && currentMaxExp > 0)
             {
-                scale = (float)currentExp / (float)currentMaxExp;
+                scale = (float)currentExp / currentMaxExp;
             }
             SetScale(scale);
         }
 
         public void Init()
         {
-            _obj = (GameObject)Instantiate(soulContainer, new Vector3(0, 1, 0), Quaternion.identity);
+            _obj = Instantiate(soulContainer, new Vector3(0, 1, 0), Quaternion.identity);
             _obj.transform.SetParent(transform,true);
         }
         public void SetScale(float scale)

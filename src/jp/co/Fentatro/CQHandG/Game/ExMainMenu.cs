@@ -15,7 +15,7 @@ namespace jp.co.Fentatro.CQHandG.Game {
 		void Awake() {
 			triggerAd.transform.SetAsLastSibling();
 			triggerAd.GetComponent<Button>().onClick.AddListener(()=>{
-	            ((InGameSceneManager)SingletonMonoBehaviour<CQCommon.Game.BaseInGameSceneManager>.Instance).OnTouchTriggerAdButton();
+	            SingletonMonoBehaviour<CQCommon.Game.BaseInGameSceneManager>.Instance.OnTouchTriggerAdButton();
 			});
 			adManager = FindObjectOfType<ExAdsManager>();
 		}

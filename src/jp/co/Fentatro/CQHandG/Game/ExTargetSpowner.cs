@@ -43,7 +43,7 @@ namespace jp.co.Fentatro.CQHandG.Game {
 			// throws for other item types.
 			GameObject prefab = inBook ? ((CollectionItem)item).LoadBookObjectModel() : item.LoadModel(isOdekake);
 
-			GameObject clone = (GameObject)Instantiate(prefab, spownPosition, prefab.transform.rotation);
+			GameObject clone = Instantiate(prefab, spownPosition, prefab.transform.rotation);
 
 			clone.transform.SetParent(holder.transform, worldPositionStay);
 

@@ -154,7 +154,7 @@ namespace jp.co.Fentatro.CQHandG.Game
 					SingletonMonoBehaviour<OverlayManager>.Instance.SetColor(Color.black);
 				});
 				if(levelUpText!=null){
-					clone_object	= Instantiate(levelUpText) as GameObject;
+					clone_object	= Instantiate(levelUpText);
 					clone_object.transform.SetParent( uiRoot.transform, false);
 				}
 				//カメラ変更
