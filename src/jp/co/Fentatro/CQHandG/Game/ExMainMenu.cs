@@ -22,19 +22,18 @@ namespace jp.co.Fentatro.CQHandG.Game {
 
 		void Update() {
 
-			// This holds the time left, not the time elapsed; positive means the button stays
-			// locked.
-			int elapsedTime = adManager.GetMovieTriggerInterval();
+			// Seconds left; positive means the button stays locked.
+			int remainingTime = adManager.GetMovieTriggerInterval();
 
-			if(elapsedTime > 0) {
+			if(remainingTime > 0) {
 				triggerAd.GetComponent<Button>().interactable = false;
 
 				// Integer division already floors here, so 125 seconds shows as 02 and 05.
-				string minites = string.Format("{0:D2}", Mathf.FloorToInt(elapsedTime / 60));
-				string seconds = string.Format("{0:D2}", Mathf.CeilToInt(elapsedTime % 60));
+				string minutes = string.Format("{0:D2}", Mathf.FloorToInt(remainingTime / 60));
+				string seconds = string.Format("{0:D2}", Mathf.CeilToInt(remainingTime % 60));
 
-				string ret = SingletonMonoBehaviour<CQCommon.Common.MasterDataManager>.Instance.Language.getText("after_ad_movie_play");
-				this.triggerAdTime.GetComponentInChildren<Text>().text = string.Format(ret, minites, seconds);
+				string format = SingletonMonoBehaviour<CQCommon.Common.MasterDataManager>.Instance.Language.getText("after_ad_movie_play");
+				this.triggerAdTime.GetComponentInChildren<Text>().text = string.Format(format, minutes, seconds);
 			}
 			else if(this.triggerAdTime.GetComponentInChildren<Text>() != null){
 				this.triggerAdTime.GetComponentInChildren<Text>().text = SingletonMonoBehaviour<CQCommon.Common.MasterDataManager>.Instance.Language.getText("before_ad_movie_play");

@@ -85,13 +85,13 @@ namespace jp.co.Fentatro.CQHandG.Game {
 				enemy.tag = "Target";
 				enemy.SetLayer(LayerMask.NameToLayer("Enemy"));
 
-				var tmp2 = enemy.GetComponent<TargetController>();
-				tmp2.SetMovable(enemyIsMovable);
+				var controller = enemy.GetComponent<TargetController>();
+				controller.SetMovable(enemyIsMovable);
 
 				// 親オブジェクトにあるAnimatorは削除
 				Destroy(enemy.GetComponentInChildren<Animator>());
 
-				float scale = tmp2.GetScale();
+				float scale = controller.GetScale();
 				enemy.transform.localScale = new Vector3(scale, scale, scale);
 			}
 

@@ -86,7 +86,7 @@ namespace jp.co.Fentatro.CQHandG.Game
 			StoryRouteManager.Route route = SingletonMonoBehaviour<StoryRouteManager>.Instance.storyRoute;
 			// The level has already been incremented, so level - 1 picks the stage item of the
 			// level just cleared.
-			BaseStageItem	character = SingletonMonoBehaviour<MasterDataManager>.Instance.StageMaster.Get(level - 1, route);
+			BaseStageItem	stage_item = SingletonMonoBehaviour<MasterDataManager>.Instance.StageMaster.Get(level - 1, route);
 
 			// The overlay is disabled for the sequence; FadeOut and FadeIn below are still called
 			// on it.
@@ -104,7 +104,7 @@ namespace jp.co.Fentatro.CQHandG.Game
 
 			targetSpowner.StageClear();
 			//スタンプ台
-			GameObject	lvupStageItemObject = ((ExTargetSpowner)targetSpowner).LvupStageItemSpown(character);
+			GameObject	lvupStageItemObject = ((ExTargetSpowner)targetSpowner).LvupStageItemSpown(stage_item);
 			// The stamp table is placed by hand for the sequence, so its agent is turned off to
 			// keep it from moving on the navmesh.
 			lvupStageItemObject.GetComponent<NavMeshAgent>().enabled = false;
